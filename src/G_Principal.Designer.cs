@@ -139,6 +139,170 @@ namespace TalteTec
             // 
             // Página Pedido semanal
             // 
+            this.dataGridViewPedido = new System.Windows.Forms.DataGridView();
+            this.panelPedidoDatos = new System.Windows.Forms.Panel();
+            this.panelPedidoBotones = new System.Windows.Forms.Panel();
+            this.labelSemanaPedido = new System.Windows.Forms.Label();
+            this.textBoxSemanaPedido = new System.Windows.Forms.TextBox();
+            this.labelAnioPedido = new System.Windows.Forms.Label();
+            this.textBoxAnioPedido = new System.Windows.Forms.TextBox();
+            this.labelFechasSemanaPedido = new System.Windows.Forms.Label();
+            this.buttonCargarPedido = new System.Windows.Forms.Button();
+            this.labelProductoPedido = new System.Windows.Forms.Label();
+            this.comboBoxProductoPedido = new System.Windows.Forms.ComboBox();
+            this.labelFormatoPedido = new System.Windows.Forms.Label();
+            this.comboBoxFormatoPedido = new System.Windows.Forms.ComboBox();
+            this.labelCantidadPedido = new System.Windows.Forms.Label();
+            this.textBoxCantidadPedido = new System.Windows.Forms.TextBox();
+            this.labelFechaConsumoPedido = new System.Windows.Forms.Label();
+            this.dateTimePickerConsumoPedido = new System.Windows.Forms.DateTimePicker();
+            this.labelFechaDespachoPedido = new System.Windows.Forms.Label();
+            this.dateTimePickerDespachoPedido = new System.Windows.Forms.DateTimePicker();
+            this.buttonAgregarLineaPedido = new System.Windows.Forms.Button();
+            this.buttonQuitarLineaPedido = new System.Windows.Forms.Button();
+            this.labelSumaPedido = new System.Windows.Forms.Label();
+            this.buttonGuardarPedido = new System.Windows.Forms.Button();
+            this.buttonVistaPreviaPedido = new System.Windows.Forms.Button();
+            this.buttonImprimirPedido = new System.Windows.Forms.Button();
+            this.DGVPCodFormato = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPProducto = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPMedida = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPTamano = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPUnidad = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPCantidad = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPFechaConsumo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPFechaDespacho = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPPrecioLista = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPTotalNeto = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPSemana = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPMes = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVPAnio = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewPedido)).BeginInit();
+            this.tabPagePedido.Controls.Add(this.dataGridViewPedido);
+            this.tabPagePedido.Controls.Add(this.panelPedidoBotones);
+            this.tabPagePedido.Controls.Add(this.panelPedidoDatos);
+            // Se cargan productos, semana siguiente y pedido guardado cuando el ingreso agrega la página.
+            this.tabPagePedido.ParentChanged += new System.EventHandler(this.tabPagePedido_ParentChanged);
+            this.panelPedidoDatos.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelPedidoDatos.Height = 100;
+            this.panelPedidoDatos.Controls.Add(this.labelSemanaPedido);
+            this.panelPedidoDatos.Controls.Add(this.textBoxSemanaPedido);
+            this.panelPedidoDatos.Controls.Add(this.labelAnioPedido);
+            this.panelPedidoDatos.Controls.Add(this.textBoxAnioPedido);
+            this.panelPedidoDatos.Controls.Add(this.labelFechasSemanaPedido);
+            this.panelPedidoDatos.Controls.Add(this.buttonCargarPedido);
+            this.panelPedidoDatos.Controls.Add(this.labelProductoPedido);
+            this.panelPedidoDatos.Controls.Add(this.comboBoxProductoPedido);
+            this.panelPedidoDatos.Controls.Add(this.labelFormatoPedido);
+            this.panelPedidoDatos.Controls.Add(this.comboBoxFormatoPedido);
+            this.panelPedidoDatos.Controls.Add(this.labelCantidadPedido);
+            this.panelPedidoDatos.Controls.Add(this.textBoxCantidadPedido);
+            this.panelPedidoDatos.Controls.Add(this.labelFechaConsumoPedido);
+            this.panelPedidoDatos.Controls.Add(this.dateTimePickerConsumoPedido);
+            this.panelPedidoDatos.Controls.Add(this.labelFechaDespachoPedido);
+            this.panelPedidoDatos.Controls.Add(this.dateTimePickerDespachoPedido);
+            this.panelPedidoDatos.Controls.Add(this.buttonAgregarLineaPedido);
+            this.panelPedidoDatos.Controls.Add(this.buttonQuitarLineaPedido);
+            this.labelSemanaPedido.Text = "Semana";
+            this.labelSemanaPedido.SetBounds(10, 13, 50, 20);
+            this.textBoxSemanaPedido.SetBounds(60, 10, 40, 20);
+            this.labelAnioPedido.Text = "Año";
+            this.labelAnioPedido.SetBounds(110, 13, 30, 20);
+            this.textBoxAnioPedido.SetBounds(140, 10, 50, 20);
+            this.buttonCargarPedido.Text = "Cargar";
+            this.buttonCargarPedido.SetBounds(200, 7, 80, 26);
+            this.buttonCargarPedido.Click += new System.EventHandler(this.buttonCargarPedido_Click);
+            this.labelFechasSemanaPedido.SetBounds(290, 13, 400, 20);
+            this.labelProductoPedido.Text = "Producto";
+            this.labelProductoPedido.SetBounds(10, 43, 55, 20);
+            this.comboBoxProductoPedido.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxProductoPedido.SetBounds(65, 40, 300, 20);
+            this.comboBoxProductoPedido.SelectedIndexChanged += new System.EventHandler(this.comboBoxProductoPedido_SelectedIndexChanged);
+            this.labelFormatoPedido.Text = "Formato";
+            this.labelFormatoPedido.SetBounds(375, 43, 50, 20);
+            this.comboBoxFormatoPedido.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxFormatoPedido.SetBounds(425, 40, 300, 20);
+            this.labelCantidadPedido.Text = "Cantidad";
+            this.labelCantidadPedido.SetBounds(735, 43, 55, 20);
+            this.textBoxCantidadPedido.SetBounds(790, 40, 70, 20);
+            this.labelFechaConsumoPedido.Text = "Fecha consumo";
+            this.labelFechaConsumoPedido.SetBounds(10, 73, 90, 20);
+            this.dateTimePickerConsumoPedido.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dateTimePickerConsumoPedido.SetBounds(100, 70, 120, 20);
+            this.labelFechaDespachoPedido.Text = "Fecha despacho";
+            this.labelFechaDespachoPedido.SetBounds(235, 73, 95, 20);
+            this.dateTimePickerDespachoPedido.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dateTimePickerDespachoPedido.SetBounds(330, 70, 120, 20);
+            this.buttonAgregarLineaPedido.Text = "Agregar";
+            this.buttonAgregarLineaPedido.SetBounds(465, 67, 90, 26);
+            this.buttonAgregarLineaPedido.Click += new System.EventHandler(this.buttonAgregarLineaPedido_Click);
+            this.buttonQuitarLineaPedido.Text = "Quitar línea";
+            this.buttonQuitarLineaPedido.SetBounds(560, 67, 90, 26);
+            this.buttonQuitarLineaPedido.Click += new System.EventHandler(this.buttonQuitarLineaPedido_Click);
+            this.panelPedidoBotones.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelPedidoBotones.Height = 40;
+            this.panelPedidoBotones.Controls.Add(this.labelSumaPedido);
+            this.panelPedidoBotones.Controls.Add(this.buttonGuardarPedido);
+            this.panelPedidoBotones.Controls.Add(this.buttonVistaPreviaPedido);
+            this.panelPedidoBotones.Controls.Add(this.buttonImprimirPedido);
+            this.labelSumaPedido.SetBounds(10, 12, 400, 20);
+            this.buttonGuardarPedido.Text = "Guardar";
+            this.buttonGuardarPedido.SetBounds(600, 7, 100, 26);
+            this.buttonGuardarPedido.Click += new System.EventHandler(this.buttonGuardarPedido_Click);
+            this.buttonVistaPreviaPedido.Text = "Vista preliminar";
+            this.buttonVistaPreviaPedido.SetBounds(710, 7, 120, 26);
+            this.buttonVistaPreviaPedido.Click += new System.EventHandler(this.buttonVistaPreviaPedido_Click);
+            this.buttonImprimirPedido.Text = "Imprimir";
+            this.buttonImprimirPedido.SetBounds(840, 7, 100, 26);
+            this.buttonImprimirPedido.Click += new System.EventHandler(this.buttonImprimirPedido_Click);
+            // Columnas en el orden en que GH_Pedidos.setPedido llena las celdas (sin las de gramos de minuta).
+            this.dataGridViewPedido.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridViewPedido.AllowUserToAddRows = false;
+            this.dataGridViewPedido.AllowUserToDeleteRows = false;
+            this.dataGridViewPedido.ReadOnly = true;
+            this.dataGridViewPedido.RowHeadersVisible = false;
+            this.dataGridViewPedido.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.DGVPCodFormato,
+            this.DGVPProducto,
+            this.DGVPMedida,
+            this.DGVPTamano,
+            this.DGVPUnidad,
+            this.DGVPCantidad,
+            this.DGVPFechaConsumo,
+            this.DGVPFechaDespacho,
+            this.DGVPPrecioLista,
+            this.DGVPTotalNeto,
+            this.DGVPSemana,
+            this.DGVPMes,
+            this.DGVPAnio});
+            this.dataGridViewPedido.SelectionChanged += new System.EventHandler(this.dataGridViewPedido_SelectionChanged);
+            this.DGVPCodFormato.Name = "DGVPCodFormato";
+            this.DGVPCodFormato.HeaderText = "Código Formato";
+            this.DGVPProducto.Name = "DGVPProducto";
+            this.DGVPProducto.HeaderText = "Producto";
+            this.DGVPMedida.Name = "DGVPMedida";
+            this.DGVPMedida.HeaderText = "Formato";
+            this.DGVPTamano.Name = "DGVPTamano";
+            this.DGVPTamano.HeaderText = "Tamaño";
+            this.DGVPUnidad.Name = "DGVPUnidad";
+            this.DGVPUnidad.HeaderText = "Unidad Medida";
+            this.DGVPCantidad.Name = "DGVPCantidad";
+            this.DGVPCantidad.HeaderText = "Cantidad";
+            this.DGVPFechaConsumo.Name = "DGVPFechaConsumo";
+            this.DGVPFechaConsumo.HeaderText = "Fecha Consumo";
+            this.DGVPFechaDespacho.Name = "DGVPFechaDespacho";
+            this.DGVPFechaDespacho.HeaderText = "Fecha Despacho";
+            this.DGVPPrecioLista.Name = "DGVPPrecioLista";
+            this.DGVPPrecioLista.HeaderText = "Precio Lista";
+            this.DGVPTotalNeto.Name = "DGVPTotalNeto";
+            this.DGVPTotalNeto.HeaderText = "Total Neto";
+            this.DGVPSemana.Name = "DGVPSemana";
+            this.DGVPSemana.HeaderText = "Semana";
+            this.DGVPMes.Name = "DGVPMes";
+            this.DGVPMes.HeaderText = "Mes";
+            this.DGVPAnio.Name = "DGVPAnio";
+            this.DGVPAnio.HeaderText = "Año";
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewPedido)).EndInit();
 
             // 
             // Página Minuta
@@ -207,6 +371,44 @@ namespace TalteTec
         internal System.Windows.Forms.TabPage tabPageConfiguracion;
 
         // Pedido semanal
+        internal System.Windows.Forms.DataGridView dataGridViewPedido;
+        private System.Windows.Forms.Panel panelPedidoDatos;
+        private System.Windows.Forms.Panel panelPedidoBotones;
+        private System.Windows.Forms.Label labelSemanaPedido;
+        internal System.Windows.Forms.TextBox textBoxSemanaPedido;
+        private System.Windows.Forms.Label labelAnioPedido;
+        internal System.Windows.Forms.TextBox textBoxAnioPedido;
+        internal System.Windows.Forms.Label labelFechasSemanaPedido;
+        internal System.Windows.Forms.Button buttonCargarPedido;
+        private System.Windows.Forms.Label labelProductoPedido;
+        internal System.Windows.Forms.ComboBox comboBoxProductoPedido;
+        private System.Windows.Forms.Label labelFormatoPedido;
+        internal System.Windows.Forms.ComboBox comboBoxFormatoPedido;
+        private System.Windows.Forms.Label labelCantidadPedido;
+        internal System.Windows.Forms.TextBox textBoxCantidadPedido;
+        private System.Windows.Forms.Label labelFechaConsumoPedido;
+        internal System.Windows.Forms.DateTimePicker dateTimePickerConsumoPedido;
+        private System.Windows.Forms.Label labelFechaDespachoPedido;
+        internal System.Windows.Forms.DateTimePicker dateTimePickerDespachoPedido;
+        internal System.Windows.Forms.Button buttonAgregarLineaPedido;
+        internal System.Windows.Forms.Button buttonQuitarLineaPedido;
+        internal System.Windows.Forms.Label labelSumaPedido;
+        internal System.Windows.Forms.Button buttonGuardarPedido;
+        internal System.Windows.Forms.Button buttonVistaPreviaPedido;
+        internal System.Windows.Forms.Button buttonImprimirPedido;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPCodFormato;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPProducto;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPMedida;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPTamano;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPUnidad;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPCantidad;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPFechaConsumo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPFechaDespacho;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPPrecioLista;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPTotalNeto;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPSemana;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPMes;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVPAnio;
 
         // Minuta
 

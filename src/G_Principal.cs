@@ -171,6 +171,298 @@ namespace TalteTec
         #endregion
 
         #region Pedido semanal
+
+        internal DataTable productosPedido;
+        internal DataTable formatosPedido;
+        private GH_Configuracion configuracionPedido;
+        private readonly GH_Pedidos pedidos = new GH_Pedidos();
+
+        /// <summary>
+        /// Prepara la página al ingresar el cliente: la semana siguiente, los productos, las columnas de precio
+        /// según el permiso 4 y el pedido ya guardado de esa semana.
+        /// </summary>
+        internal void iniciarPedido()
+        {
+            configuracionPedido = new GH_Configuracion();
+            DateTime proxima = DateTime.Today.AddDays(7);
+            textBoxSemanaPedido.Text = semanaDe(proxima).ToString();
+            textBoxAnioPedido.Text = proxima.Year.ToString();
+
+            productosPedido = new BD_Producto().getProductoTerminado(String.Empty, "Cualquiera", true, String.Empty, " Descripción", false);
+            comboBoxProductoPedido.Items.Clear();
+            comboBoxFormatoPedido.Items.Clear();
+            foreach (DataRow rw in productosPedido.Rows)
+                comboBoxProductoPedido.Items.Add(rw["Descripción"].ToString());
+
+            seguridad.setSeguridad(dataGridViewPedido, "DGVPPrecioLista", cliente, "4", false);
+            seguridad.setSeguridad(dataGridViewPedido, "DGVPTotalNeto", cliente, "4", false);
+
+            cargarPedido(textBoxSemanaPedido.Text, textBoxAnioPedido.Text);
+        }
+
+        /// <summary>
+        /// Número de semana como lo cuentan los informes (P_Minuta): semanas de lunes a domingo, FirstFourDayWeek.
+        /// </summary>
+        private static int semanaDe(DateTime fecha)
+        {
+            return System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(fecha, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+        }
+
+        /// <summary>
+        /// Semana y año escritos (validados por Obj_Tiempo); el mes es el del lunes de esa semana.
+        /// </summary>
+        internal Obj_Tiempo semanaPedido(string semana, string anio)
+        {
+            Obj_Tiempo t = new Obj_Tiempo();
+            t.NumeroSemana = semana;
+            t.Anio = anio;
+            t.Mes = Utilidades.getPrimerDiaSemana(int.Parse(t.Anio), int.Parse(t.NumeroSemana.ToString())).Month.ToString();
+            return t;
+        }
+
+        /// <summary>
+        /// Carga en la grilla el pedido guardado del cliente y punto elegidos para la semana indicada.
+        /// Devuelve la cantidad de líneas cargadas.
+        /// </summary>
+        internal int cargarPedido(string semana, string anio)
+        {
+            if (cliente == null)
+                throw new S_Excepcion("E", "Ingrese como cliente antes de cargar el pedido");
+            Obj_Tiempo t = semanaPedido(semana, anio);
+            Obj_PuntoConsumo pc = puntoSeleccionado();
+
+            DateTime primerDia = Utilidades.getPrimerDiaSemana(int.Parse(t.Anio), int.Parse(t.NumeroSemana.ToString()));
+            labelFechasSemanaPedido.Text = "Del " + primerDia.ToShortDateString() + " al " + Utilidades.getUltimoDiaSemana(int.Parse(t.Anio), int.Parse(t.NumeroSemana.ToString())).ToShortDateString();
+            dateTimePickerConsumoPedido.Value = primerDia;
+            dateTimePickerDespachoPedido.Value = primerDia;
+
+            DataTable pedido = pedidos.getDTPedidos(false);
+            foreach (DataRow rw in new BD_Pedido().getDetallePedido(cliente, pc, "").Rows)
+            {
+                if (!rw["Semana"].ToString().Equals(t.NumeroSemana.ToString()) || !rw["Año"].ToString().Equals(t.Anio))
+                    continue;
+                DataRow fila = pedido.NewRow();
+                fila["Código Formato"] = rw["Código Formato"].ToString();
+                fila["Producto"] = rw["Producto"].ToString();
+                fila["Medida"] = rw["Formato"].ToString();
+                fila["Tamaño"] = rw["Tamaño"].ToString();
+                fila["Unidad Medida"] = rw["Unidad Medida"].ToString();
+                fila["Cantidad Producto"] = rw["Cantidad"].ToString();
+                fila["Fecha Consumo"] = rw["Fecha Consumo"].ToString();
+                fila["Fecha Despacho"] = rw["Fecha Despacho"].ToString();
+                fila["Precio Lista"] = rw["Precio Lista"].ToString();
+                fila["Total Neto"] = rw["Total Neto"].ToString();
+                fila["Semana"] = rw["Semana"].ToString();
+                fila["Mes"] = rw["Mes"].ToString();
+                fila["Año"] = rw["Año"].ToString();
+                pedido.Rows.Add(fila);
+            }
+
+            pedidos.limpiar(dataGridViewPedido);
+            pedidos.setPedido(pedido, dataGridViewPedido, false);
+            return pedido.Rows.Count;
+        }
+
+        /// <summary>
+        /// Formatos del producto elegido para el cliente y punto, primero los preferidos.
+        /// </summary>
+        internal void cargarFormatos(int indiceProducto)
+        {
+            comboBoxFormatoPedido.Items.Clear();
+            formatosPedido = null;
+            if (indiceProducto < 0)
+                return;
+            Obj_Producto p = new Obj_Producto();
+            p.CodProducto = productosPedido.Rows[indiceProducto]["Código Producto"].ToString();
+            formatosPedido = configuracionPedido.getFormatosPreferidos(p, cliente, puntoSeleccionado());
+            foreach (DataRow rw in formatosPedido.Rows)
+                comboBoxFormatoPedido.Items.Add(rw["Formato"].ToString() + " " + rw["Tamaño"].ToString() + " " + rw["Unidad Medida"].ToString());
+            if (comboBoxFormatoPedido.Items.Count > 0)
+                comboBoxFormatoPedido.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Agrega a la grilla una línea con el producto y formato elegidos; la semana, mes y año de la línea son
+        /// los de su fecha de consumo.
+        /// </summary>
+        internal void agregarLinea(int indiceProducto, int indiceFormato, string cantidad, DateTime fechaConsumo, DateTime fechaDespacho)
+        {
+            if (cliente == null)
+                throw new S_Excepcion("E", "Ingrese como cliente antes de agregar productos");
+            if (indiceProducto < 0)
+                throw new S_Excepcion("E", "Seleccione el producto");
+            if (formatosPedido == null || indiceFormato < 0)
+                throw new S_Excepcion("E", "Seleccione el formato");
+
+            DataRow formato = formatosPedido.Rows[indiceFormato];
+            Obj_Producto p = new Obj_Producto();
+            p.CodFormato = formato["Código Formato"].ToString();
+            p.PrecioLista = formato["Precio Lista"].ToString();
+
+            Obj_Pedido dp = new Obj_Pedido();
+            dp.Cantidad = cantidad;
+            dp.FechaConsumo = fechaConsumo.Date.ToString();
+            dp.FechaDespacho = fechaDespacho.Date.ToString();
+
+            Obj_Tiempo t = new Obj_Tiempo();
+            t.NumeroSemana = semanaDe(fechaConsumo).ToString();
+            t.Mes = fechaConsumo.Month.ToString();
+            t.Anio = fechaConsumo.Year.ToString();
+
+            DataTable pedido = pedidos.getDTPedidos(false);
+            DataRow fila = pedido.NewRow();
+            fila["Código Formato"] = p.CodFormato.ToString();
+            fila["Producto"] = productosPedido.Rows[indiceProducto]["Descripción"].ToString();
+            fila["Medida"] = formato["Formato"].ToString();
+            fila["Tamaño"] = formato["Tamaño"].ToString();
+            fila["Unidad Medida"] = formato["Unidad Medida"].ToString();
+            fila["Cantidad Producto"] = dp.Cantidad.ToString();
+            fila["Fecha Consumo"] = dp.FechaConsumo.ToString();
+            fila["Fecha Despacho"] = dp.FechaDespacho.ToString();
+            fila["Precio Lista"] = p.PrecioLista.ToString();
+            fila["Total Neto"] = "";
+            fila["Semana"] = t.NumeroSemana.ToString();
+            fila["Mes"] = t.Mes;
+            fila["Año"] = t.Anio;
+            pedido.Rows.Add(fila);
+            pedidos.setPedido(pedido, dataGridViewPedido, false);
+        }
+
+        /// <summary>
+        /// Quita de la grilla las líneas seleccionadas.
+        /// </summary>
+        internal void quitarLineas()
+        {
+            List<DataGridViewRow> filas = new List<DataGridViewRow>();
+            foreach (DataGridViewCell celda in dataGridViewPedido.SelectedCells)
+                if (!filas.Contains(celda.OwningRow))
+                    filas.Add(celda.OwningRow);
+            if (filas.Count == 0)
+                throw new S_Excepcion("E", "Seleccione la línea que desea quitar");
+            foreach (DataGridViewRow fila in filas)
+                dataGridViewPedido.Rows.Remove(fila);
+        }
+
+        /// <summary>
+        /// Guarda la grilla con BD_Pedido.setPedido: Insertar si la semana aún no tiene pedido guardado, Actualizar si ya lo tiene.
+        /// Luego carga de nuevo la semana como quedó guardada. Devuelve la opción usada.
+        /// </summary>
+        internal Listados.Opciones guardarPedido(string semana, string anio)
+        {
+            if (cliente == null)
+                throw new S_Excepcion("E", "Ingrese como cliente antes de guardar el pedido");
+            Obj_Tiempo t = semanaPedido(semana, anio);
+            Obj_PuntoConsumo pc = puntoSeleccionado();
+
+            Listados.Opciones opcion = Listados.Opciones.Insertar;
+            foreach (DataRow rw in new BD_Pedido().getDetallePedido(cliente, pc, "").Rows)
+                if (rw["Semana"].ToString().Equals(t.NumeroSemana.ToString()) && rw["Año"].ToString().Equals(t.Anio))
+                    opcion = Listados.Opciones.Actualizar;
+
+            new BD_Pedido().setPedido(cliente, pc, t, dataGridViewPedido, opcion);
+            cargarPedido(semana, anio);
+            return opcion;
+        }
+
+        /// <summary>
+        /// Tablas del informe (resumen y detalle) de la semana indicada, desde una tabla con los nombres de columna de la grilla.
+        /// </summary>
+        internal List<DataTable> informePedido(string semana, string anio)
+        {
+            if (cliente == null)
+                throw new S_Excepcion("E", "Ingrese como cliente antes de ver el informe");
+            Obj_Tiempo t = semanaPedido(semana, anio);
+
+            DataTable grilla = new DataTable();
+            foreach (DataGridViewColumn col in dataGridViewPedido.Columns)
+                grilla.Columns.Add(col.Name);
+            foreach (DataGridViewRow fila in dataGridViewPedido.Rows)
+            {
+                DataRow rw = grilla.NewRow();
+                foreach (DataGridViewColumn col in dataGridViewPedido.Columns)
+                    rw[col.Name] = fila.Cells[col.Name].Value;
+                grilla.Rows.Add(rw);
+            }
+            return pedidos.imprimirInformePedido(cliente, puntoSeleccionado(), t, grilla);
+        }
+
+        private void tabPagePedido_ParentChanged(object sender, EventArgs e)
+        {
+            if (tabPagePedido.Parent != null && cliente != null)
+                iniciarPedido();
+        }
+
+        private void buttonCargarPedido_Click(object sender, EventArgs e)
+        {
+            try { cargarPedido(textBoxSemanaPedido.Text, textBoxAnioPedido.Text); }
+            catch (Exception ex) { mostrarError(ex); }
+        }
+
+        private void comboBoxProductoPedido_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            try { cargarFormatos(comboBoxProductoPedido.SelectedIndex); }
+            catch (Exception ex) { mostrarError(ex); }
+        }
+
+        private void buttonAgregarLineaPedido_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                agregarLinea(comboBoxProductoPedido.SelectedIndex, comboBoxFormatoPedido.SelectedIndex, textBoxCantidadPedido.Text,
+                    dateTimePickerConsumoPedido.Value, dateTimePickerDespachoPedido.Value);
+                textBoxCantidadPedido.Text = "";
+            }
+            catch (Exception ex) { mostrarError(ex); }
+        }
+
+        private void buttonQuitarLineaPedido_Click(object sender, EventArgs e)
+        {
+            try { quitarLineas(); }
+            catch (Exception ex) { mostrarError(ex); }
+        }
+
+        private void dataGridViewPedido_SelectionChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                List<decimal> suma = pedidos.pedidoCambiaSeleccion(dataGridViewPedido);
+                labelSumaPedido.Text = "Suma: " + suma[0].ToString("#,##0.##") + "   Celdas: " + suma[1].ToString("0");
+            }
+            catch (Exception ex) { mostrarError(ex); }
+        }
+
+        private void buttonGuardarPedido_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Cursor = Cursors.WaitCursor;
+                guardarPedido(textBoxSemanaPedido.Text, textBoxAnioPedido.Text);
+                Cursor = Cursors.Default;
+                MessageBox.Show(this, "El pedido fue guardado", "TalteTec", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex) { Cursor = Cursors.Default; mostrarError(ex); }
+        }
+
+        private void buttonVistaPreviaPedido_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                List<DataTable> informe = informePedido(textBoxSemanaPedido.Text, textBoxAnioPedido.Text);
+                new P_InfoPedido().Preliminar(informe[0], informe[1], this);
+            }
+            catch (Exception ex) { mostrarError(ex); }
+        }
+
+        private void buttonImprimirPedido_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                List<DataTable> informe = informePedido(textBoxSemanaPedido.Text, textBoxAnioPedido.Text);
+                new P_InfoPedido().Imprimir(informe[0], informe[1]);
+            }
+            catch (Exception ex) { mostrarError(ex); }
+        }
+
         #endregion
 
         #region Minuta
