@@ -260,6 +260,7 @@ namespace TalteTec
 
             pedidos.limpiar(dataGridViewPedido);
             pedidos.setPedido(pedido, dataGridViewPedido, false);
+            mostrarSumaPedido();
             return pedido.Rows.Count;
         }
 
@@ -423,12 +424,17 @@ namespace TalteTec
 
         private void dataGridViewPedido_SelectionChanged(object sender, EventArgs e)
         {
-            try
-            {
-                List<decimal> suma = pedidos.pedidoCambiaSeleccion(dataGridViewPedido);
-                labelSumaPedido.Text = "Suma: " + suma[0].ToString("#,##0.##") + "   Celdas: " + suma[1].ToString("0");
-            }
+            try { mostrarSumaPedido(); }
             catch (Exception ex) { mostrarError(ex); }
+        }
+
+        /// <summary>
+        /// Suma y cantidad de las celdas seleccionadas de la grilla (GH_Pedidos.pedidoCambiaSeleccion).
+        /// </summary>
+        private void mostrarSumaPedido()
+        {
+            List<decimal> suma = pedidos.pedidoCambiaSeleccion(dataGridViewPedido);
+            labelSumaPedido.Text = "Suma: " + suma[0].ToString("#,##0.##") + "   Celdas: " + suma[1].ToString("0");
         }
 
         private void buttonGuardarPedido_Click(object sender, EventArgs e)
