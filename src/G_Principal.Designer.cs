@@ -143,6 +143,203 @@ namespace TalteTec
             // 
             // Página Minuta
             // 
+            this.groupBoxMinutaCliente = new System.Windows.Forms.GroupBox();
+            this.panelMinutaEntrada = new System.Windows.Forms.Panel();
+            this.labelMinutaMes = new System.Windows.Forms.Label();
+            this.textBoxMinutaMes = new System.Windows.Forms.TextBox();
+            this.labelMinutaAnio = new System.Windows.Forms.Label();
+            this.textBoxMinutaAnio = new System.Windows.Forms.TextBox();
+            this.buttonMinutaCargar = new System.Windows.Forms.Button();
+            this.buttonMinutaGuardar = new System.Windows.Forms.Button();
+            this.labelMinutaEstado = new System.Windows.Forms.Label();
+            this.labelMinutaProducto = new System.Windows.Forms.Label();
+            this.comboBoxMinutaProducto = new System.Windows.Forms.ComboBox();
+            this.labelMinutaFecha = new System.Windows.Forms.Label();
+            this.textBoxMinutaFecha = new System.Windows.Forms.TextBox();
+            this.labelMinutaTipoPlato = new System.Windows.Forms.Label();
+            this.comboBoxMinutaTipoPlato = new System.Windows.Forms.ComboBox();
+            this.labelMinutaAlternativa = new System.Windows.Forms.Label();
+            this.comboBoxMinutaAlternativa = new System.Windows.Forms.ComboBox();
+            this.labelMinutaPesoRacion = new System.Windows.Forms.Label();
+            this.textBoxMinutaPesoRacion = new System.Windows.Forms.TextBox();
+            this.labelMinutaRaciones = new System.Windows.Forms.Label();
+            this.textBoxMinutaRaciones = new System.Windows.Forms.TextBox();
+            this.labelMinutaPrecioKilo = new System.Windows.Forms.Label();
+            this.textBoxMinutaPrecioKilo = new System.Windows.Forms.TextBox();
+            this.labelMinutaTipoFormato = new System.Windows.Forms.Label();
+            this.comboBoxMinutaTipoFormato = new System.Windows.Forms.ComboBox();
+            this.buttonMinutaAgregar = new System.Windows.Forms.Button();
+            this.dataGridViewMinuta = new System.Windows.Forms.DataGridView();
+            this.DGVMCodProducto = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVMProducto = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVMFechaConsumo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVMTipoPlato = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVMAlternativa = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVMPesoRacion = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVMCantidadRacion = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVMPrecioKilo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.DGVMTipoFormato = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.groupBoxMinutaProductos = new System.Windows.Forms.GroupBox();
+            this.panelMinutaProductos = new System.Windows.Forms.Panel();
+            this.labelMinutaProdMes = new System.Windows.Forms.Label();
+            this.textBoxMinutaProdMes = new System.Windows.Forms.TextBox();
+            this.labelMinutaProdAnio = new System.Windows.Forms.Label();
+            this.textBoxMinutaProdAnio = new System.Windows.Forms.TextBox();
+            this.labelMinutaProdFormato = new System.Windows.Forms.Label();
+            this.comboBoxMinutaProdFormato = new System.Windows.Forms.ComboBox();
+            this.buttonMinutaProdBuscar = new System.Windows.Forms.Button();
+            this.buttonMinutaProdPreliminar = new System.Windows.Forms.Button();
+            this.buttonMinutaProdImprimir = new System.Windows.Forms.Button();
+            this.dataGridViewMinutaProductos = new System.Windows.Forms.DataGridView();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMinuta)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMinutaProductos)).BeginInit();
+            this.tabPageMinuta.Controls.Add(this.groupBoxMinutaCliente);
+            this.tabPageMinuta.Enter += new System.EventHandler(this.tabPageMinuta_Enter);
+            this.tabPageMinuta.Controls.Add(this.groupBoxMinutaProductos);
+            // Minuta del cliente: periodo, línea a agregar y grilla con las columnas DGVM* que lee BD_Minuta.setMinuta
+            this.groupBoxMinutaCliente.Text = "Minuta del cliente (punto de consumo seleccionado)";
+            this.groupBoxMinutaCliente.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxMinutaCliente.Controls.Add(this.dataGridViewMinuta);
+            this.groupBoxMinutaCliente.Controls.Add(this.panelMinutaEntrada);
+            this.panelMinutaEntrada.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelMinutaEntrada.Height = 80;
+            this.panelMinutaEntrada.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.labelMinutaMes, this.textBoxMinutaMes, this.labelMinutaAnio, this.textBoxMinutaAnio,
+                this.buttonMinutaCargar, this.buttonMinutaGuardar, this.labelMinutaEstado,
+                this.labelMinutaProducto, this.comboBoxMinutaProducto, this.labelMinutaFecha, this.textBoxMinutaFecha,
+                this.labelMinutaTipoPlato, this.comboBoxMinutaTipoPlato, this.labelMinutaAlternativa, this.comboBoxMinutaAlternativa,
+                this.labelMinutaPesoRacion, this.textBoxMinutaPesoRacion, this.labelMinutaRaciones, this.textBoxMinutaRaciones,
+                this.labelMinutaPrecioKilo, this.textBoxMinutaPrecioKilo, this.labelMinutaTipoFormato, this.comboBoxMinutaTipoFormato,
+                this.buttonMinutaAgregar});
+            this.labelMinutaMes.Text = "Mes";
+            this.labelMinutaMes.SetBounds(5, 8, 30, 20);
+            this.textBoxMinutaMes.SetBounds(35, 5, 30, 20);
+            this.labelMinutaAnio.Text = "Año";
+            this.labelMinutaAnio.SetBounds(75, 8, 30, 20);
+            this.textBoxMinutaAnio.SetBounds(105, 5, 45, 20);
+            this.buttonMinutaCargar.Text = "Cargar";
+            this.buttonMinutaCargar.SetBounds(160, 2, 80, 26);
+            this.buttonMinutaCargar.Click += new System.EventHandler(this.buttonMinutaCargar_Click);
+            this.buttonMinutaGuardar.Text = "Guardar";
+            this.buttonMinutaGuardar.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.buttonMinutaGuardar.SetBounds(245, 2, 90, 26);
+            this.buttonMinutaGuardar.Click += new System.EventHandler(this.buttonMinutaGuardar_Click);
+            this.labelMinutaEstado.SetBounds(345, 8, 600, 20);
+            this.labelMinutaEstado.Font = new System.Drawing.Font(this.Font, System.Drawing.FontStyle.Bold);
+            this.labelMinutaProducto.Text = "Producto";
+            this.labelMinutaProducto.SetBounds(5, 34, 250, 16);
+            this.comboBoxMinutaProducto.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxMinutaProducto.SetBounds(5, 51, 260, 20);
+            this.comboBoxMinutaProducto.SelectedIndexChanged += new System.EventHandler(this.comboBoxMinutaProducto_SelectedIndexChanged);
+            this.labelMinutaFecha.Text = "Fecha consumo";
+            this.labelMinutaFecha.SetBounds(270, 34, 90, 16);
+            this.textBoxMinutaFecha.SetBounds(270, 51, 85, 20);
+            this.labelMinutaTipoPlato.Text = "Tipo plato";
+            this.labelMinutaTipoPlato.SetBounds(360, 34, 120, 16);
+            this.comboBoxMinutaTipoPlato.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxMinutaTipoPlato.SetBounds(360, 51, 125, 20);
+            this.labelMinutaAlternativa.Text = "Alternativa";
+            this.labelMinutaAlternativa.SetBounds(490, 34, 90, 16);
+            this.comboBoxMinutaAlternativa.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxMinutaAlternativa.SetBounds(490, 51, 95, 20);
+            this.labelMinutaPesoRacion.Text = "Peso ración";
+            this.labelMinutaPesoRacion.SetBounds(590, 34, 75, 16);
+            this.textBoxMinutaPesoRacion.SetBounds(590, 51, 70, 20);
+            this.labelMinutaRaciones.Text = "Raciones";
+            this.labelMinutaRaciones.SetBounds(665, 34, 70, 16);
+            this.textBoxMinutaRaciones.SetBounds(665, 51, 65, 20);
+            this.labelMinutaPrecioKilo.Text = "Precio x kilo";
+            this.labelMinutaPrecioKilo.SetBounds(735, 34, 80, 16);
+            this.textBoxMinutaPrecioKilo.SetBounds(735, 51, 75, 20);
+            this.labelMinutaTipoFormato.Text = "Formato";
+            this.labelMinutaTipoFormato.SetBounds(815, 34, 80, 16);
+            this.comboBoxMinutaTipoFormato.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxMinutaTipoFormato.SetBounds(815, 51, 85, 20);
+            this.comboBoxMinutaTipoFormato.SelectedIndexChanged += new System.EventHandler(this.comboBoxMinutaTipoFormato_SelectedIndexChanged);
+            this.buttonMinutaAgregar.Text = "Agregar";
+            this.buttonMinutaAgregar.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.buttonMinutaAgregar.SetBounds(905, 48, 90, 26);
+            this.buttonMinutaAgregar.Click += new System.EventHandler(this.buttonMinutaAgregar_Click);
+            this.dataGridViewMinuta.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridViewMinuta.AllowUserToAddRows = false;
+            this.dataGridViewMinuta.RowHeadersWidth = 25;
+            this.dataGridViewMinuta.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridViewMinuta_CellFormatting);
+            this.dataGridViewMinuta.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+                this.DGVMCodProducto, this.DGVMProducto, this.DGVMFechaConsumo, this.DGVMTipoPlato, this.DGVMAlternativa,
+                this.DGVMPesoRacion, this.DGVMCantidadRacion, this.DGVMPrecioKilo, this.DGVMTipoFormato});
+            this.DGVMCodProducto.Name = "DGVMCodProducto";
+            this.DGVMCodProducto.HeaderText = "Código";
+            this.DGVMCodProducto.ReadOnly = true;
+            this.DGVMCodProducto.Width = 60;
+            this.DGVMProducto.Name = "DGVMProducto";
+            this.DGVMProducto.HeaderText = "Producto";
+            this.DGVMProducto.ReadOnly = true;
+            this.DGVMProducto.Width = 260;
+            this.DGVMFechaConsumo.Name = "DGVMFechaConsumo";
+            this.DGVMFechaConsumo.HeaderText = "Fecha Consumo";
+            this.DGVMFechaConsumo.Width = 95;
+            this.DGVMTipoPlato.Name = "DGVMTipoPlato";
+            this.DGVMTipoPlato.HeaderText = "Tipo Plato";
+            this.DGVMTipoPlato.ReadOnly = true;
+            this.DGVMTipoPlato.Width = 115;
+            this.DGVMAlternativa.Name = "DGVMAlternativa";
+            this.DGVMAlternativa.HeaderText = "Alternativa";
+            this.DGVMAlternativa.ReadOnly = true;
+            this.DGVMAlternativa.Width = 85;
+            this.DGVMPesoRacion.Name = "DGVMPesoRacion";
+            this.DGVMPesoRacion.HeaderText = "Peso Ración";
+            this.DGVMPesoRacion.Width = 85;
+            this.DGVMCantidadRacion.Name = "DGVMCantidadRacion";
+            this.DGVMCantidadRacion.HeaderText = "Raciones";
+            this.DGVMCantidadRacion.Width = 75;
+            this.DGVMPrecioKilo.Name = "DGVMPrecioKilo";
+            this.DGVMPrecioKilo.HeaderText = "Precio x Kilo";
+            this.DGVMPrecioKilo.Width = 85;
+            this.DGVMTipoFormato.Name = "DGVMTipoFormato";
+            this.DGVMTipoFormato.HeaderText = "Formato";
+            this.DGVMTipoFormato.ReadOnly = true;
+            this.DGVMTipoFormato.Width = 75;
+            // Minuta de productos del mes (BD_Minuta.getDetalleMinutas y P_Minuta)
+            this.groupBoxMinutaProductos.Text = "Minuta de productos";
+            this.groupBoxMinutaProductos.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.groupBoxMinutaProductos.Height = 190;
+            this.groupBoxMinutaProductos.Controls.Add(this.dataGridViewMinutaProductos);
+            this.groupBoxMinutaProductos.Controls.Add(this.panelMinutaProductos);
+            this.panelMinutaProductos.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelMinutaProductos.Height = 32;
+            this.panelMinutaProductos.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.labelMinutaProdMes, this.textBoxMinutaProdMes, this.labelMinutaProdAnio, this.textBoxMinutaProdAnio,
+                this.labelMinutaProdFormato, this.comboBoxMinutaProdFormato,
+                this.buttonMinutaProdBuscar, this.buttonMinutaProdPreliminar, this.buttonMinutaProdImprimir});
+            this.labelMinutaProdMes.Text = "Mes";
+            this.labelMinutaProdMes.SetBounds(5, 8, 30, 20);
+            this.textBoxMinutaProdMes.SetBounds(35, 5, 30, 20);
+            this.labelMinutaProdAnio.Text = "Año";
+            this.labelMinutaProdAnio.SetBounds(75, 8, 30, 20);
+            this.textBoxMinutaProdAnio.SetBounds(105, 5, 45, 20);
+            this.labelMinutaProdFormato.Text = "Formato";
+            this.labelMinutaProdFormato.SetBounds(160, 8, 55, 20);
+            this.comboBoxMinutaProdFormato.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxMinutaProdFormato.SetBounds(215, 5, 90, 20);
+            this.buttonMinutaProdBuscar.Text = "Buscar";
+            this.buttonMinutaProdBuscar.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.buttonMinutaProdBuscar.SetBounds(315, 2, 90, 26);
+            this.buttonMinutaProdBuscar.Click += new System.EventHandler(this.buttonMinutaProdBuscar_Click);
+            this.buttonMinutaProdPreliminar.Text = "Vista previa";
+            this.buttonMinutaProdPreliminar.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.buttonMinutaProdPreliminar.SetBounds(410, 2, 110, 26);
+            this.buttonMinutaProdPreliminar.Click += new System.EventHandler(this.buttonMinutaProdPreliminar_Click);
+            this.buttonMinutaProdImprimir.Text = "Imprimir";
+            this.buttonMinutaProdImprimir.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.buttonMinutaProdImprimir.SetBounds(525, 2, 95, 26);
+            this.buttonMinutaProdImprimir.Click += new System.EventHandler(this.buttonMinutaProdImprimir_Click);
+            this.dataGridViewMinutaProductos.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridViewMinutaProductos.AllowUserToAddRows = false;
+            this.dataGridViewMinutaProductos.AllowUserToDeleteRows = false;
+            this.dataGridViewMinutaProductos.ReadOnly = true;
+            this.dataGridViewMinutaProductos.RowHeadersVisible = false;
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMinuta)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewMinutaProductos)).EndInit();
 
             // 
             // Página Historial de pedidos
@@ -209,6 +406,54 @@ namespace TalteTec
         // Pedido semanal
 
         // Minuta
+        private System.Windows.Forms.GroupBox groupBoxMinutaCliente;
+        private System.Windows.Forms.Panel panelMinutaEntrada;
+        private System.Windows.Forms.Label labelMinutaMes;
+        internal System.Windows.Forms.TextBox textBoxMinutaMes;
+        private System.Windows.Forms.Label labelMinutaAnio;
+        internal System.Windows.Forms.TextBox textBoxMinutaAnio;
+        internal System.Windows.Forms.Button buttonMinutaCargar;
+        internal System.Windows.Forms.Button buttonMinutaGuardar;
+        internal System.Windows.Forms.Label labelMinutaEstado;
+        private System.Windows.Forms.Label labelMinutaProducto;
+        internal System.Windows.Forms.ComboBox comboBoxMinutaProducto;
+        private System.Windows.Forms.Label labelMinutaFecha;
+        internal System.Windows.Forms.TextBox textBoxMinutaFecha;
+        private System.Windows.Forms.Label labelMinutaTipoPlato;
+        internal System.Windows.Forms.ComboBox comboBoxMinutaTipoPlato;
+        private System.Windows.Forms.Label labelMinutaAlternativa;
+        internal System.Windows.Forms.ComboBox comboBoxMinutaAlternativa;
+        private System.Windows.Forms.Label labelMinutaPesoRacion;
+        internal System.Windows.Forms.TextBox textBoxMinutaPesoRacion;
+        private System.Windows.Forms.Label labelMinutaRaciones;
+        internal System.Windows.Forms.TextBox textBoxMinutaRaciones;
+        private System.Windows.Forms.Label labelMinutaPrecioKilo;
+        internal System.Windows.Forms.TextBox textBoxMinutaPrecioKilo;
+        private System.Windows.Forms.Label labelMinutaTipoFormato;
+        internal System.Windows.Forms.ComboBox comboBoxMinutaTipoFormato;
+        internal System.Windows.Forms.Button buttonMinutaAgregar;
+        internal System.Windows.Forms.DataGridView dataGridViewMinuta;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMCodProducto;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMProducto;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMFechaConsumo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMTipoPlato;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMAlternativa;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMPesoRacion;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMCantidadRacion;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMPrecioKilo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DGVMTipoFormato;
+        private System.Windows.Forms.GroupBox groupBoxMinutaProductos;
+        private System.Windows.Forms.Panel panelMinutaProductos;
+        private System.Windows.Forms.Label labelMinutaProdMes;
+        internal System.Windows.Forms.TextBox textBoxMinutaProdMes;
+        private System.Windows.Forms.Label labelMinutaProdAnio;
+        internal System.Windows.Forms.TextBox textBoxMinutaProdAnio;
+        private System.Windows.Forms.Label labelMinutaProdFormato;
+        internal System.Windows.Forms.ComboBox comboBoxMinutaProdFormato;
+        internal System.Windows.Forms.Button buttonMinutaProdBuscar;
+        internal System.Windows.Forms.Button buttonMinutaProdPreliminar;
+        internal System.Windows.Forms.Button buttonMinutaProdImprimir;
+        internal System.Windows.Forms.DataGridView dataGridViewMinutaProductos;
 
         // Historial de pedidos
 
