@@ -177,7 +177,7 @@ namespace TalteTec
 
         /// <summary>
         /// Productos que se pueden poner en la minuta del cliente: los de getProductosParaMinuta y los propios
-        /// del cliente (NOCC), éstos sin código de producto (la minuta guarda su nombre).
+        /// del cliente (NOCC, con su código y su precio granel; la minuta guarda también el nombre).
         /// </summary>
         internal DataTable productosMinuta;
         private Obj_ClientePedido clienteMinuta;
@@ -217,7 +217,7 @@ namespace TalteTec
             foreach (DataRow rw in new BD_Producto().getProductosNOCC(cliente.CodCliente.ToString(), "Código Cliente", " order by [Producto NOCC]", false).Rows)
             {
                 DataRow nocc = productos.NewRow();
-                nocc["Código Producto"] = DBNull.Value;
+                nocc["Código Producto"] = rw["Código Producto NOCC"];
                 nocc["Descripción"] = rw["Producto NOCC"];
                 nocc["Precio x Kilo"] = rw["Precio Granel"];
                 productos.Rows.Add(nocc);
@@ -241,14 +241,11 @@ namespace TalteTec
         internal string precioKiloMinuta(int producto, string tipoFormato)
         {
             DataRow rw = productosMinuta.Rows[producto];
-            if (rw["Código Producto"] != DBNull.Value)
-            {
-                Obj_Producto prod = new Obj_Producto();
-                prod.CodProducto = rw["Código Producto"].ToString();
-                foreach (DataRow formato in new BD_Producto().getProductoFormato(prod, true).Rows)
-                    if (formato["Tipo Formato"].ToString().Equals(tipoFormato))
-                        return new BD_Producto().getPrecioGranel(prod.CodProducto.ToString(), formato["Código Formato"].ToString());
-            }
+            Obj_Producto prod = new Obj_Producto();
+            prod.CodProducto = rw["Código Producto"].ToString();
+            foreach (DataRow formato in new BD_Producto().getProductoFormato(prod, true).Rows)
+                if (formato["Tipo Formato"].ToString().Equals(tipoFormato))
+                    return new BD_Producto().getPrecioGranel(prod.CodProducto.ToString(), formato["Código Formato"].ToString());
             return rw["Precio x Kilo"].ToString();
         }
 

@@ -81,6 +81,9 @@ namespace TalteTec
             cantidad_registros = datos.Rows.Count;
             try
             {
+                // PrintPage only draws pages from FromPage to ToPage, which start at 0 (as P_InfoPedido.Preliminar sets them).
+                pgSettings.PrinterSettings.FromPage = 1;
+                pgSettings.PrinterSettings.ToPage = Math.Max(1, cantidad_registros);
                 printDoc.DefaultPageSettings = pgSettings;
                 var preview = new PrintPreviewDialog {ClientSize = new Size(800, 600), ShowIcon = false, MainMenuStrip = null, Document = printDoc};
                 preview.Show(win);
