@@ -159,7 +159,7 @@ namespace TalteTec
             this.labelMinutaTipoPlato = new System.Windows.Forms.Label();
             this.comboBoxMinutaTipoPlato = new System.Windows.Forms.ComboBox();
             this.labelMinutaAlternativa = new System.Windows.Forms.Label();
-            this.comboBoxMinutaAlternativa = new System.Windows.Forms.ComboBox();
+            this.textBoxMinutaAlternativa = new System.Windows.Forms.TextBox();
             this.labelMinutaPesoRacion = new System.Windows.Forms.Label();
             this.textBoxMinutaPesoRacion = new System.Windows.Forms.TextBox();
             this.labelMinutaRaciones = new System.Windows.Forms.Label();
@@ -207,7 +207,7 @@ namespace TalteTec
                 this.labelMinutaMes, this.textBoxMinutaMes, this.labelMinutaAnio, this.textBoxMinutaAnio,
                 this.buttonMinutaCargar, this.buttonMinutaGuardar, this.labelMinutaEstado,
                 this.labelMinutaProducto, this.comboBoxMinutaProducto, this.labelMinutaFecha, this.textBoxMinutaFecha,
-                this.labelMinutaTipoPlato, this.comboBoxMinutaTipoPlato, this.labelMinutaAlternativa, this.comboBoxMinutaAlternativa,
+                this.labelMinutaTipoPlato, this.comboBoxMinutaTipoPlato, this.labelMinutaAlternativa, this.textBoxMinutaAlternativa,
                 this.labelMinutaPesoRacion, this.textBoxMinutaPesoRacion, this.labelMinutaRaciones, this.textBoxMinutaRaciones,
                 this.labelMinutaPrecioKilo, this.textBoxMinutaPrecioKilo, this.labelMinutaTipoFormato, this.comboBoxMinutaTipoFormato,
                 this.buttonMinutaAgregar});
@@ -240,8 +240,7 @@ namespace TalteTec
             this.comboBoxMinutaTipoPlato.SetBounds(360, 51, 125, 20);
             this.labelMinutaAlternativa.Text = "Alternativa";
             this.labelMinutaAlternativa.SetBounds(490, 34, 90, 16);
-            this.comboBoxMinutaAlternativa.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxMinutaAlternativa.SetBounds(490, 51, 95, 20);
+            this.textBoxMinutaAlternativa.SetBounds(490, 51, 95, 20);
             this.labelMinutaPesoRacion.Text = "Peso ración";
             this.labelMinutaPesoRacion.SetBounds(590, 34, 75, 16);
             this.textBoxMinutaPesoRacion.SetBounds(590, 51, 70, 20);
@@ -263,7 +262,6 @@ namespace TalteTec
             this.dataGridViewMinuta.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridViewMinuta.AllowUserToAddRows = false;
             this.dataGridViewMinuta.RowHeadersWidth = 25;
-            this.dataGridViewMinuta.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridViewMinuta_CellFormatting);
             this.dataGridViewMinuta.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                 this.DGVMCodProducto, this.DGVMProducto, this.DGVMFechaConsumo, this.DGVMTipoPlato, this.DGVMAlternativa,
                 this.DGVMPesoRacion, this.DGVMCantidadRacion, this.DGVMPrecioKilo, this.DGVMTipoFormato});
@@ -284,7 +282,6 @@ namespace TalteTec
             this.DGVMTipoPlato.Width = 115;
             this.DGVMAlternativa.Name = "DGVMAlternativa";
             this.DGVMAlternativa.HeaderText = "Alternativa";
-            this.DGVMAlternativa.ReadOnly = true;
             this.DGVMAlternativa.Width = 85;
             this.DGVMPesoRacion.Name = "DGVMPesoRacion";
             this.DGVMPesoRacion.HeaderText = "Peso Ración";
@@ -422,7 +419,7 @@ namespace TalteTec
         private System.Windows.Forms.Label labelMinutaTipoPlato;
         internal System.Windows.Forms.ComboBox comboBoxMinutaTipoPlato;
         private System.Windows.Forms.Label labelMinutaAlternativa;
-        internal System.Windows.Forms.ComboBox comboBoxMinutaAlternativa;
+        internal System.Windows.Forms.TextBox textBoxMinutaAlternativa;
         private System.Windows.Forms.Label labelMinutaPesoRacion;
         internal System.Windows.Forms.TextBox textBoxMinutaPesoRacion;
         private System.Windows.Forms.Label labelMinutaRaciones;

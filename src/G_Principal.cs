@@ -188,7 +188,7 @@ namespace TalteTec
         private Obj_PuntoConsumo puntoMinuta;
 
         /// <summary>
-        /// Llena las listas de la página (tipos de plato, alternativas y formatos de Listados) y, para el cliente
+        /// Llena las listas de la página (tipos de plato y formatos de Listados) y, para el cliente
         /// que ingresó, sus productos para minuta.
         /// </summary>
         internal void cargarListasMinuta()
@@ -197,15 +197,13 @@ namespace TalteTec
             {
                 foreach (Listados.TipoPlatos tp in Enum.GetValues(typeof(Listados.TipoPlatos)))
                     comboBoxMinutaTipoPlato.Items.Add(tp.GetDescription());
-                foreach (Listados.TipoAlternativa ta in Enum.GetValues(typeof(Listados.TipoAlternativa)))
-                    comboBoxMinutaAlternativa.Items.Add(ta.GetDescription());
                 foreach (Listados.TipoFormato tf in Enum.GetValues(typeof(Listados.TipoFormato)))
                 {
                     comboBoxMinutaTipoFormato.Items.Add(tf.ToString());
                     comboBoxMinutaProdFormato.Items.Add(tf.ToString());
                 }
                 comboBoxMinutaTipoPlato.SelectedIndex = 0;
-                comboBoxMinutaAlternativa.SelectedIndex = 0;
+                textBoxMinutaAlternativa.Text = "1";
                 comboBoxMinutaProdFormato.SelectedIndex = 0;
                 textBoxMinutaMes.Text = textBoxMinutaProdMes.Text = DateTime.Today.Month.ToString();
                 textBoxMinutaAnio.Text = textBoxMinutaProdAnio.Text = DateTime.Today.Year.ToString();
@@ -269,9 +267,7 @@ namespace TalteTec
             Obj_Minuta min = new Obj_Minuta();
             min.FechaConsumo = fechaConsumo;
             min.TipoPlato = tipoPlato;
-            foreach (Listados.TipoAlternativa ta in Enum.GetValues(typeof(Listados.TipoAlternativa)))
-                if (ta.GetDescription().Equals(alternativa))
-                    min.Alternativa = ((int)ta).ToString();
+            min.Alternativa = alternativa;
             min.Cantidad = raciones;
             min.CostoGranel = precioKilo;
 
@@ -386,8 +382,6 @@ namespace TalteTec
                     return;
                 DataRow rw = productosMinuta.Rows[comboBoxMinutaProducto.SelectedIndex];
                 textBoxMinutaPesoRacion.Text = rw["Peso Ración Tipo"].ToString();
-                if (comboBoxMinutaAlternativa.Items.Contains(rw["Tipo Alternativa"].ToString()))
-                    comboBoxMinutaAlternativa.SelectedItem = rw["Tipo Alternativa"].ToString();
                 textBoxMinutaPrecioKilo.Text = precioKiloMinuta(comboBoxMinutaProducto.SelectedIndex, (string)comboBoxMinutaTipoFormato.SelectedItem);
             }
             catch (Exception ex) { mostrarError(ex); }
@@ -408,7 +402,7 @@ namespace TalteTec
             try
             {
                 agregarLineaMinuta(comboBoxMinutaProducto.SelectedIndex, textBoxMinutaFecha.Text, (string)comboBoxMinutaTipoPlato.SelectedItem,
-                                   (string)comboBoxMinutaAlternativa.SelectedItem, textBoxMinutaPesoRacion.Text, textBoxMinutaRaciones.Text,
+                                   textBoxMinutaAlternativa.Text, textBoxMinutaPesoRacion.Text, textBoxMinutaRaciones.Text,
                                    textBoxMinutaPrecioKilo.Text, (string)comboBoxMinutaTipoFormato.SelectedItem);
             }
             catch (Exception ex) { mostrarError(ex); }
@@ -435,20 +429,6 @@ namespace TalteTec
                 MessageBox.Show(this, "La minuta fue guardada", "TalteTec", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex) { Cursor = Cursors.Default; mostrarError(ex); }
-        }
-
-        /// <summary>
-        /// La grilla guarda el número de la alternativa y muestra su descripción (Listados.TipoAlternativa).
-        /// </summary>
-        private void dataGridViewMinuta_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
-        {
-            short alternativa;
-            if (e.ColumnIndex == DGVMAlternativa.Index && e.Value != null && short.TryParse(e.Value.ToString(), out alternativa)
-                && Enum.IsDefined(typeof(Listados.TipoAlternativa), (int)alternativa))
-            {
-                e.Value = ((Listados.TipoAlternativa)alternativa).GetDescription();
-                e.FormattingApplied = true;
-            }
         }
 
         private void buttonMinutaProdBuscar_Click(object sender, EventArgs e)

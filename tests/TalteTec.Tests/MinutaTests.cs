@@ -51,8 +51,8 @@ namespace TalteTec.Tests
                 {
                     g.cargarMinuta(Mes, Anio);
                     Assert.Null(g.minutaCargada);
-                    g.agregarLineaMinuta(0, "02-07-2099", "Plato de Fondo", "Normal", "250", "40", "3500", "Bolsa");
-                    g.agregarLineaMinuta(1, "09-07-2099", "Postre", "Premium", "120,5", "40", "", "Bandeja");
+                    g.agregarLineaMinuta(0, "02-07-2099", "Plato de Fondo", "1", "250", "40", "3500", "Bolsa");
+                    g.agregarLineaMinuta(1, "09-07-2099", "Postre", "2", "120,5", "40", "", "Bandeja");
                     g.guardarMinuta(Mes, Anio);
                     object codigo = g.minutaCargada.CodMinuta;
 
@@ -76,7 +76,7 @@ namespace TalteTec.Tests
                     using (G_Principal nueva = ingresar())
                     {
                         nueva.cargarListasMinuta();
-                        nueva.agregarLineaMinuta(0, "03-07-2099", "Entrada", "Normal", "100", "10", "", "Bolsa");
+                        nueva.agregarLineaMinuta(0, "03-07-2099", "Entrada", "1", "100", "10", "", "Bolsa");
                         Exception ex = Assert.ThrowsAny<Exception>(() => nueva.guardarMinuta(Mes, Anio));
                         Assert.Equal("Ya existe una minuta para este punto de consumo en el periodo seleccionado!", ex.Message);
                     }
