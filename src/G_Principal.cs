@@ -203,6 +203,7 @@ namespace TalteTec
                     comboBoxMinutaProdFormato.Items.Add(tf.ToString());
                 }
                 comboBoxMinutaTipoPlato.SelectedIndex = 0;
+                comboBoxMinutaTipoFormato.SelectedIndex = 0;
                 textBoxMinutaAlternativa.Text = "1";
                 comboBoxMinutaProdFormato.SelectedIndex = 0;
                 textBoxMinutaMes.Text = textBoxMinutaProdMes.Text = DateTime.Today.Month.ToString();
