@@ -50,6 +50,10 @@ namespace TalteTec
         {
             printDoc.PrintPage += printDoc_PrintPage;
             printDoc.BeginPrint += printDoc_BeginPrint;
+            // A4 size (hundredths of an inch), set while the paper is still Custom: RawKind alone leaves it 0 x 0,
+            // so the preview has no page to draw on and Imprimir's A4 check below compares against 0.
+            papel.Width = 827;
+            papel.Height = 1169;
             papel.RawKind = (int) PaperKind.A4;
             pgSettings.PaperSize = papel;
             pgSettings.Landscape = true;
