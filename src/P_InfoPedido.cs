@@ -43,7 +43,10 @@ namespace TalteTec
             printDoc.BeginPrint += new PrintEventHandler(this.printDoc_BeginPrint);
 
             // Letter paper; the margins below are set from this size, so it must be assigned
-            // first.
+            // first. The size (hundredths of an inch) is set while the paper is still Custom:
+            // RawKind alone leaves it 0 x 0.
+            papel.Width = 850;
+            papel.Height = 1100;
             papel.RawKind = (int)PaperKind.Letter;
             pgSettings.PaperSize = papel;
 
