@@ -118,7 +118,7 @@ namespace TalteTec
                 fila.Cells.Add(celda);
 
                 celda = new DataGridViewTextBoxCell();
-                celda.Value = d["Código Punto"].ToString();
+                celda.Value = d["Código Punto"] == DBNull.Value ? "null" : d["Código Punto"].ToString();
                 fila.Cells.Add(celda);
 
                 celda = new DataGridViewTextBoxCell();

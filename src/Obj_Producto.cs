@@ -1769,10 +1769,9 @@ namespace TalteTec
                 if (partes.GetLength(0) > 1)
                     decimales = partes[1].Length;
 
-                // For an empty value the field receives the message text itself, not DBNull.Value
-                // and not an exception, so the getter returns that string.
+                // An empty value is refused with its message.
                 if (value.ToString().Equals(""))
-                    PRECIO_GRANEL = mensajeParteVacio;
+                    throw new Util.S_Excepcion("E", mensajeParteVacio);
                 else if (value == null || value.ToString().Equals("null"))
                     PRECIO_GRANEL = DBNull.Value;
                 else
