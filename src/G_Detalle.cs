@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -59,6 +61,31 @@ namespace TalteTec
             panel.Controls.Add(grupo);
             if (ajustar)
                 Util.Utilidades.FillAllCells(grilla, true);
+
+            // Mono vuelve a generar las columnas de una grilla enlazada cuando crea su ventana: al terminar el enlace
+            // se repone la forma que le dio GH_Detalle (columnas quitadas u ocultas, orden y formato).
+            List<Tuple<string, bool, int, string>> forma = new List<Tuple<string, bool, int, string>>();
+            foreach (DataGridViewColumn c in grilla.Columns)
+                forma.Add(Tuple.Create(c.Name, c.Visible, c.DisplayIndex, c.DefaultCellStyle.Format));
+            forma.Sort((a, b) => a.Item3.CompareTo(b.Item3));
+            grilla.DataBindingComplete += (s, e) =>
+            {
+                List<DataGridViewColumn> sobrantes = new List<DataGridViewColumn>();
+                foreach (DataGridViewColumn c in grilla.Columns)
+                    if (forma.Find(f => f.Item1 == c.Name) == null)
+                        sobrantes.Add(c);
+                foreach (DataGridViewColumn c in sobrantes)
+                    grilla.Columns.Remove(c);
+                foreach (Tuple<string, bool, int, string> f in forma)
+                {
+                    DataGridViewColumn c = grilla.Columns[f.Item1];
+                    c.Visible = f.Item2;
+                    c.DefaultCellStyle.Format = f.Item4;
+                    c.DisplayIndex = f.Item3;
+                }
+                if (ajustar)
+                    Util.Utilidades.FillAllCells(grilla, true);
+            };
         }
     }
 }
