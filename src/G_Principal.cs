@@ -394,6 +394,10 @@ namespace TalteTec
             configuracion.limpiarTablas();
             dataGridViewGramajes.Rows.Clear();
             configuracion.setDTGramajesProductos(configuracion.getGramajesProductos(gr), dataGridViewGramajes, DGVGUnidadMedida);
+            // Mono convierte lo escrito en una celda al tipo del valor que tenía (decimal) y descarta en silencio lo que no
+            // calza, un vacío o un texto; como texto, lo escrito llega a Obj_Gramaje, que lo valida con su mensaje.
+            foreach (DataGridViewRow rw in dataGridViewGramajes.Rows)
+                rw.Cells["DGVGGramaje"].Value = rw.Cells["DGVGGramaje"].Value.ToString();
             puntoGramajes = pc;
             labelPuntoGramajes.Text = "Punto de consumo: " + nombrePunto(pc);
         }
