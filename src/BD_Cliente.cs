@@ -228,7 +228,7 @@ namespace TalteTec
                 cmd.Connection = cn;
                 cmd.Transaction = transaction;
                 cmd.CommandType = CommandType.Text;
-                cmd.CommandText = "set ansi_nulls off; delete from gramaje_cliente where cod_cliente=@COD_CLIENTE and cod_punto=@COD_PUNTO";
+                cmd.CommandText = "delete from gramaje_cliente where cod_cliente=@COD_CLIENTE and cod_punto=@COD_PUNTO";
                 cmd.Parameters.Add("@COD_CLIENTE",SqlDbType.Decimal).Value = listaGramajes[0].CodCliente;
                 cmd.Parameters.Add("@COD_PUNTO", SqlDbType.Decimal).Value = listaGramajes[0].CodPunto;
                 cmd.ExecuteNonQuery();
