@@ -113,7 +113,7 @@ namespace TalteTec
 
             comboBoxPuntoConsumo.Items.Clear();
             foreach (Obj_PuntoConsumo pc in puntos)
-                comboBoxPuntoConsumo.Items.Add(pc.NombrePunto == DBNull.Value ? "Entrega a Empresa" : pc.NombrePunto);
+                comboBoxPuntoConsumo.Items.Add(nombrePunto(pc));
             comboBoxPuntoConsumo.SelectedIndex = 0;
 
             labelCliente.Text = cl.NombreFantasia.ToString();
@@ -141,6 +141,14 @@ namespace TalteTec
             if (comboBoxPuntoConsumo.SelectedIndex < 0)
                 throw new S_Excepcion("E", "Seleccione el punto de consumo");
             return puntos[comboBoxPuntoConsumo.SelectedIndex];
+        }
+
+        /// <summary>
+        /// Nombre del punto de consumo; sin nombre es la entrega a la empresa.
+        /// </summary>
+        private string nombrePunto(Obj_PuntoConsumo pc)
+        {
+            return pc.NombrePunto == DBNull.Value ? "Entrega a Empresa" : pc.NombrePunto.ToString();
         }
 
         internal void cambiarContrasena(string nuevaContrasena)
@@ -637,7 +645,7 @@ namespace TalteTec
 
         private void mostrarEstadoMinuta(Obj_Minuta m, Obj_PuntoConsumo pc)
         {
-            string periodo = m.Mes + "/" + m.Anio + ", " + (pc.NombrePunto == DBNull.Value ? "Entrega a Empresa" : pc.NombrePunto.ToString());
+            string periodo = m.Mes + "/" + m.Anio + ", " + nombrePunto(pc);
             if (minutaCargada == null)
                 labelMinutaEstado.Text = "Minuta nueva (" + periodo + ")";
             else
@@ -1091,11 +1099,6 @@ namespace TalteTec
             productos.Rows.Add(p.CodProductoNOCC, cliente.CodCliente, p.ProductoNOCC, p.PrecioGranel, opcion.ToString());
             bd.setProductoNOCC(productos);
             buscarProductosNOCC();
-        }
-
-        private string nombrePunto(Obj_PuntoConsumo pc)
-        {
-            return pc.NombrePunto == DBNull.Value ? "Entrega a Empresa" : pc.NombrePunto.ToString();
         }
 
         private Obj_Producto productoSeleccionado()
