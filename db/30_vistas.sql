@@ -282,7 +282,7 @@ SELECT d.cod_devolucion        AS [Código Devolución],
 -- week (Monday first, first week with four days) of the consumption date. Peso Ración Fijo is the
 -- client's fixed portion (gramaje with Fijar Peso Ración) for the point, else for the client.
 -- Total Pedidos is the number of portions on the line.
-CREATE VIEW getDetalleMinuta AS
+CREATE VIEW vista_detalle_minuta AS
 SELECT m.cod_minuta          AS [Código Minuta],
        WEEK(d.fecha_consumo, 3) AS [Semana],
        m.mes                 AS [Mes],
@@ -299,42 +299,19 @@ SELECT m.cod_minuta          AS [Código Minuta],
        d.alternativa         AS [Alternativa],
        IFNULL(p.tipo_alternativa, 'Normal') AS [Tipo Alternativa],
        d.precio_granel       AS [Precio Granel],
-       CAST(d.cantidad_raciones AS DECIMAL(10,2)) AS [Total Pedidos]
+       CAST(d.cantidad_raciones AS DECIMAL(10,2)) AS [Total Pedidos],
+       d.tipo_formato        AS [Tipo Formato]
   FROM detalle_minuta_cliente d
   JOIN minuta_cliente m ON m.cod_minuta = d.cod_minuta
   LEFT JOIN producto p  ON p.cod_producto = d.cod_producto
   LEFT JOIN gramaje_cliente gp ON gp.cod_cliente = m.cod_cliente AND gp.cod_punto = m.cod_punto
                               AND gp.cod_producto = d.cod_producto AND gp.fijar_peso_racion = 1
   LEFT JOIN gramaje_cliente gc ON gc.cod_cliente = m.cod_cliente AND gc.cod_punto IS NULL
-                              AND gc.cod_producto = d.cod_producto AND gc.fijar_peso_racion = 1
- WHERE d.tipo_formato = 'Bolsa';
+                              AND gc.cod_producto = d.cod_producto AND gc.fijar_peso_racion = 1;
 
-CREATE VIEW getDetalleMinutaBandeja AS
-SELECT m.cod_minuta          AS [Código Minuta],
-       WEEK(d.fecha_consumo, 3) AS [Semana],
-       m.mes                 AS [Mes],
-       m.anio                AS [Año],
-       d.cod_producto        AS [Código Producto],
-       d.producto            AS [Producto],
-       p.peso_base           AS [Peso Receta],
-       p.peso_racion         AS [Peso Ración Tipo],
-       COALESCE(gp.cantidad, gc.cantidad) AS [Peso Ración Fijo],
-       p.unidad_medida       AS [Unidad Medida],
-       p.batch_turno         AS [Batch x Turno],
-       d.fecha_consumo       AS [Fecha Consumo],
-       d.tipo_plato          AS [Tipo Plato],
-       d.alternativa         AS [Alternativa],
-       IFNULL(p.tipo_alternativa, 'Normal') AS [Tipo Alternativa],
-       d.precio_granel       AS [Precio Granel],
-       CAST(d.cantidad_raciones AS DECIMAL(10,2)) AS [Total Pedidos]
-  FROM detalle_minuta_cliente d
-  JOIN minuta_cliente m ON m.cod_minuta = d.cod_minuta
-  LEFT JOIN producto p  ON p.cod_producto = d.cod_producto
-  LEFT JOIN gramaje_cliente gp ON gp.cod_cliente = m.cod_cliente AND gp.cod_punto = m.cod_punto
-                              AND gp.cod_producto = d.cod_producto AND gp.fijar_peso_racion = 1
-  LEFT JOIN gramaje_cliente gc ON gc.cod_cliente = m.cod_cliente AND gc.cod_punto IS NULL
-                              AND gc.cod_producto = d.cod_producto AND gc.fijar_peso_racion = 1
- WHERE d.tipo_formato = 'Bandeja';
+CREATE VIEW getDetalleMinuta AS SELECT * FROM vista_detalle_minuta WHERE [Tipo Formato] = 'Bolsa';
+
+CREATE VIEW getDetalleMinutaBandeja AS SELECT * FROM vista_detalle_minuta WHERE [Tipo Formato] = 'Bandeja';
 
 -- A20: the client's menu lines. Precio Ración = price per kilo × portion in grams / 1000.
 CREATE VIEW getDetalleMinutaCliente AS
