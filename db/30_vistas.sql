@@ -345,8 +345,7 @@ SELECT m.cod_minuta          AS [Código Minuta],
   LEFT JOIN gramaje_cliente gc ON gc.cod_cliente = m.cod_cliente AND gc.cod_punto IS NULL
                               AND gc.cod_producto = d.cod_producto AND gc.fijar_peso_racion = 1;
 
--- A21: the audit log. [Valor Original] repeats [Valor Antiguo] because getRegistro(string)
--- searches that name (anomaly 1).
+-- A21: the audit log.
 CREATE VIEW getRegistro AS
 SELECT r.USUARIO         AS [Nombre Usuario],
        r.NOMBRE_COMPLETO AS [Nombre Completo],
@@ -355,8 +354,7 @@ SELECT r.USUARIO         AS [Nombre Usuario],
        r.ACCION          AS [Acción Realizada],
        r.CODIGO          AS [Código],
        r.VALOR_ANTIGUO   AS [Valor Antiguo],
-       r.VALOR_NUEVO     AS [Valor Nuevo],
-       r.VALOR_ANTIGUO   AS [Valor Original]
+       r.VALOR_NUEVO     AS [Valor Nuevo]
   FROM REGISTRO r;
 
 -- A22

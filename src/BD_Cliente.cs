@@ -143,7 +143,7 @@ namespace TalteTec
                                       + " [Teléfono1 Contacto], "
                                       + " [Teléfono2 Contacto], "
                                       + " [Contacto Vigente] "
-                                      + " from dbo.getClienteContacto where [Código Cliente]=[Código Cliente] " + filtroValor + vigencia;
+                                      + " from dbo.getClienteContacto where [Código Cliente]=[Código Cliente] " + filtroValor + vigencia + filtroAdicional;
             cmd.Parameters.AddWithValue("@filtro", valorBuscado);
 
             return new S_ConsultasGenericas().Consultas_2_Dimensiones_DT(cmd);

@@ -72,7 +72,7 @@ namespace TalteTec
 
                 cmd.ExecuteNonQuery();
             }
-            catch { }
+            catch (Exception ex) { throw new Exception("Error al cifrar la contraseña", ex); }
             finally
             {
                 if (cn != null) cn.Close();

@@ -282,8 +282,9 @@ namespace TalteTec
 
                 comando.ExecuteNonQuery();
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception("Error al guardar el producto propio", ex);
             }
             finally
             {
@@ -319,7 +320,7 @@ namespace TalteTec
                 }
 
             }
-            catch { }
+            catch (Exception ex) { throw new Exception("Error al guardar los productos propios", ex); }
             finally
             {
                 if (conex != null)

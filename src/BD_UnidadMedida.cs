@@ -45,6 +45,7 @@ namespace TalteTec
             }
             catch
             {
+                throw new S_Excepcion("E", "No se puede convertir la cantidad de " + desde + " a " + hasta);
             }
             return res;
         }
@@ -79,6 +80,7 @@ namespace TalteTec
                     comando.Parameters.AddWithValue("@factor", (object)u2.Factor ?? DBNull.Value);
                     comando.Parameters.AddWithValue("@opcion", opcion);
                     comando.ExecuteNonQuery();
+                    conv = null;
                 }
 
             }

@@ -76,7 +76,7 @@ namespace TalteTec
             if (!filtro_valor.Equals(""))
                 filtro_valor = " where ( [Nombre Usuario] like '%" + filtro_valor + "%' or [Nombre Completo] like '%" + filtro_valor + "%' or " +
                                         "convert(varchar,[Fecha Registro],105) like '%" + filtro_valor + "%' or [Sección Afectada] like '%" + filtro_valor + "%' or " +
-                                         "[Acción Realizada] like '%" + filtro_valor + "%' or [Valor Original] like '%" + filtro_valor + "%' or [Valor Nuevo] like '%" + filtro_valor + "%' )";
+                                         "[Acción Realizada] like '%" + filtro_valor + "%' or [Valor Antiguo] like '%" + filtro_valor + "%' or [Valor Nuevo] like '%" + filtro_valor + "%' )";
             string cadena = "select  [Nombre Usuario], [Nombre Completo], [Fecha Registro], [Sección Afectada], [Acción Realizada], [Código], [Valor Antiguo], [Valor Nuevo] " +
                              "from dbo.getRegistro " + filtro_valor +
                              " order by [Fecha Registro] desc";

@@ -61,9 +61,9 @@ namespace TalteTec
                 set
                 {
                     if (value == null | value.Equals("")) throw new S_Excepcion("E", "El nombre o dirección IP del servidor no debe estar vacío");
-                    // The stored server always ends with ",1433\SQLEXPRESS". For example, "srv"
-                    // becomes "srv,1433\SQLEXPRESS", so callers pass only the host name or IP.
-                    this.server = value.Replace("'", "''") + ",1433\\SQLEXPRESS";
+                    // The stored server always ends with "\SQLEXPRESS,1433". For example, "srv"
+                    // becomes "srv\SQLEXPRESS,1433", so callers pass only the host name or IP.
+                    this.server = value.Replace("'", "''") + "\\SQLEXPRESS,1433";
                 }
             }
 

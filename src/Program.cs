@@ -29,6 +29,7 @@ namespace TalteTec
             {
                 key.SetValue("iFirstDayOfWeek", "0");
             }
+            key.Close();
 
             // Both the UI and formatting cultures are Chilean Spanish, so dates and numbers parse
             // and display with es-CL rules.

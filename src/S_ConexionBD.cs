@@ -20,6 +20,7 @@ namespace TalteTec
 
         public static void setConnectionStringBuilder(Obj_Conectar c)
         {
+            Desconectar();
             var conexion = new SqlConnectionStringBuilder
             {
                 DataSource = c.Servidor,
@@ -32,6 +33,7 @@ namespace TalteTec
 
         public static void setConnectionString(string cadena, string password)
         {
+            Desconectar();
             // The separate password replaces any password in the given string.
             var conexion = new SqlConnectionStringBuilder {ConnectionString = cadena, Password = password};
             StringConexion = conexion.ConnectionString;

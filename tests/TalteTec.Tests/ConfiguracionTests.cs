@@ -150,6 +150,10 @@ namespace TalteTec.Tests
                 fila = Assert.Single(new BD_Producto().getProductosNOCC(codigo, "Código Producto NOCC", "", false).Rows.Cast<DataRow>());
                 Assert.Equal(1750.5m, Convert.ToDecimal(fila["Precio Granel"]));
 
+                // Un código que ya existe no se agrega otra vez, y el error llega a la ventana.
+                Assert.ThrowsAny<Exception>(() => v.setProductoNOCC(codigo, nombre, "10", Listados.Opciones.Insertar));
+                Assert.Single(new BD_Producto().getProductosNOCC(codigo, "Código Producto NOCC", "", false).Rows);
+
                 v.setProductoNOCC(codigo, nombre, "1750,5", Listados.Opciones.Eliminar);
                 Assert.Empty(new BD_Producto().getProductosNOCC(codigo, "Código Producto NOCC", "", false).Rows);
             }

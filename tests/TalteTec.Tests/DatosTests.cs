@@ -2,6 +2,7 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using Util;
 using Xunit;
 
 namespace TalteTec.Tests
@@ -48,6 +49,8 @@ namespace TalteTec.Tests
             Assert.Equal(2500m, BD_UnidadMedida.convertirUnidadMedida("2.5", "kg", "g"));
             Assert.Equal(0.35m, BD_UnidadMedida.convertirUnidadMedida("350", "g", "kg"));
             Assert.Equal(7m, BD_UnidadMedida.convertirUnidadMedida("7", "kg", "kg"));
+            Assert.Equal("No se puede convertir la cantidad de kg a g",
+                         Assert.Throws<S_Excepcion>(() => BD_UnidadMedida.convertirUnidadMedida("dos", "kg", "g")).Message);
         }
 
         [Fact]
@@ -179,6 +182,8 @@ namespace TalteTec.Tests
             DataRow jorge = Assert.Single(bd.getClienteContacto("Jorge Muñoz", "Nombre Contacto", true, null).Rows.Cast<DataRow>());
             Assert.Equal("Casino Los Andes", jorge["Nombre Fantasía"]);
             Assert.Equal("+56 2 2345 6799", jorge["Fax Contacto"]);
+            DataRow ana = Assert.Single(bd.getClienteContacto("", "Cualquiera", true, " and [Código Cliente]=2").Rows.Cast<DataRow>());
+            Assert.Equal("Ana Rodríguez", ana["Nombre Contacto"]);
 
             Obj_Cliente cl = new Obj_Cliente();
             cl.CodCliente = "2";
@@ -234,10 +239,15 @@ namespace TalteTec.Tests
             S_ConexionBD.Desconectar();
             try
             {
-                S_ConexionBD.setConnectionString("Data Source=" + BaseDatos.Servidor + ",1433\\SQLEXPRESS;Initial Catalog=" +
+                S_ConexionBD.setConnectionString("Data Source=" + BaseDatos.Servidor + "\\SQLEXPRESS,1433;Initial Catalog=" +
                                                  BaseDatos.Base + ";User ID=" + BaseDatos.Usuario + ";Password=otra", BaseDatos.Contrasena);
                 Assert.NotNull(S_ConexionBD.getConexion());
                 Assert.Equal(new[] { "05", "08", "13" }, Lista(new BD_Util().getCodigosRegiones()));
+
+                // Otra cadena, sin Desconectar antes, reemplaza la conexión anterior.
+                S_ConexionBD.setConnectionString("Data Source=" + BaseDatos.Servidor + "\\SQLEXPRESS,1433;Initial Catalog=Produccion;User ID=" +
+                                                 BaseDatos.Usuario, BaseDatos.Contrasena);
+                Assert.Equal("Produccion", S_ConexionBD.getConexion().Database);
             }
             finally
             {

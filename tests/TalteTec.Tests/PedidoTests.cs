@@ -59,6 +59,12 @@ namespace TalteTec.Tests
                 ventana.cambiarContrasena("nueva2");
                 Assert.Throws<S_Excepcion>(() => ventana.ingresar("2", "clave2"));
                 ventana.ingresar("2", "nueva2");
+
+                // Sin conexión el cambio no se guarda, y se avisa.
+                S_ConexionBD.Desconectar();
+                Assert.ThrowsAny<Exception>(() => ventana.cambiarContrasena("otra2"));
+                BaseDatos.Conectar();
+                ventana.ingresar("2", "nueva2");
             }
             finally
             {
