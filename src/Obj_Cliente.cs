@@ -46,6 +46,7 @@ namespace TalteTec
                     // The code is stored as the text of the parsed int, which drops leading zeros:
                     // "00042" is stored as "42".
                     try { int valor = int.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "El código del cliente no debe ser menor que cero"); else this.COD_CLIENTE = valor.ToString(); }
+                    catch (S_Excepcion) { throw; }
                     catch { throw new S_Excepcion("E", "El código del cliente debe ser numérico"); }
                 }
             }
@@ -116,6 +117,7 @@ namespace TalteTec
                 if (value.ToString().Length > 9)
                     throw new S_Excepcion("E", "El rut del cliente no puede tener más de 9 dígitos");
                 try { int valor = int.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "El rut del cliente no puede ser menor que cero"); else this.RUT = valor.ToString(); }
+                catch (S_Excepcion) { throw; }
                 catch { throw new S_Excepcion("E", "El rut debe ser numérico"); }
             }
         }
@@ -262,8 +264,8 @@ namespace TalteTec
                 if (valores.GetLength(0) > 0) enteros = valores[0].Length;
                 if (valores.GetLength(0) > 1) decimales = valores[1].Length;
 
-                if (value == null | value.ToString().Equals("")) new S_Excepcion("E", Mensaje_CampoVacio);
-                else if (value.ToString().Equals("null")) new S_Excepcion("E", Mensaje_CampoVacio);
+                if (value == null | value.ToString().Equals("")) throw new S_Excepcion("E", Mensaje_CampoVacio);
+                else if (value.ToString().Equals("null")) throw new S_Excepcion("E", Mensaje_CampoVacio);
                 else
                 {
                     if (enteros > Permitidos_enteros) throw new S_Excepcion("E", Mensaje_NumericoEnteros);

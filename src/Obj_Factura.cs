@@ -52,6 +52,7 @@ namespace TalteTec
                     if (value.ToString().Length > 18)
                         throw new S_Excepcion("E", "El código de la factura no puede tener más de 18 dígitos");
                     try { long valor = long.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "El código de la factura no debe ser menor que cero"); else this.COD_FACTURA = valor.ToString(); }
+                    catch (S_Excepcion) { throw; }
                     catch { throw new S_Excepcion("E", "El código de la factura debe ser numérico"); }
                 }
             }
@@ -77,6 +78,7 @@ namespace TalteTec
                     if (value.ToString().Length > 10)
                         throw new S_Excepcion("E", "El número de la factura no puede tener más de 10 dígitos");
                     try { long valor = long.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "El número de la factura no debe ser menor que cero"); else this.NUMERO_FACTURA = valor.ToString(); }
+                    catch (S_Excepcion) { throw; }
                     catch { throw new S_Excepcion("E", "El número de la factura debe ser numérico"); }
                 }
             }
@@ -134,6 +136,7 @@ namespace TalteTec
                 // Amounts are whole numbers only: "1500" passes, and "1500.5" fails long.Parse and
                 // raises the "entero" message.
                 try { long valor = long.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "El valor neto no debe ser menor que cero"); else this.NETO = valor.ToString(); }
+                catch (S_Excepcion) { throw; }
                 catch { throw new S_Excepcion("E", "El valor neto debe ser numérico y entero"); }
             }
         }
@@ -150,6 +153,7 @@ namespace TalteTec
                 if (value.Equals(""))
                     throw new S_Excepcion("E", "El IVA no puede estar vacío");
                 try { long valor = long.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "El IVA no puede ser menor que cero"); else this.IVA = valor.ToString(); }
+                catch (S_Excepcion) { throw; }
                 catch { throw new S_Excepcion("E", "El IVA debe ser numérico y entero"); }
             }
         }
@@ -169,6 +173,7 @@ namespace TalteTec
                 else
                 {
                     try { long valor = long.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "Otros Impuestos no debe ser menor que cero"); else this.OTROS_IMPUESTOS = valor.ToString(); }
+                    catch (S_Excepcion) { throw; }
                     catch { throw new S_Excepcion("E", "Otros Impuestos debe ser numérico y entero"); }
                 }
             }
@@ -187,6 +192,7 @@ namespace TalteTec
                 else
                 {
                     try { long valor = long.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "Otros Impuestos Recuperables no debe ser menor que cero"); else this.OTROS_IMPUESTOS_RECUPERABLES = valor.ToString(); }
+                    catch (S_Excepcion) { throw; }
                     catch { throw new S_Excepcion("E", "Otros Impuestos Recuperables debe ser numérico y entero"); }
                 }
             }
@@ -204,6 +210,7 @@ namespace TalteTec
                 if (value.Equals(""))
                     throw new S_Excepcion("E", "El total no puede estar vacío");
                 try { long valor = long.Parse(value.ToString()); if (valor < 0) throw new S_Excepcion("E", "El total no puede ser menor que cero"); else this.TOTAL = valor.ToString(); }
+                catch (S_Excepcion) { throw; }
                 catch { throw new S_Excepcion("E", "El total debe ser numérico y entero"); }
             }
         }

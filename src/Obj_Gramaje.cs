@@ -96,6 +96,8 @@ namespace TalteTec
                 else
                 {
                     string _negativo = String.Empty;
+                    // Surrounding spaces and a leading plus sign are dropped, so " 5" or "+5" is not read as ",5".
+                    value = value.ToString().Trim().TrimStart('+');
                     // The minus sign is taken off before the non-digit replacement below, which
                     // would otherwise turn it into a separator. It is put back for the parse so
                     // that "-3" reaches the negative check.
@@ -137,7 +139,7 @@ namespace TalteTec
                  else if (value.ToString().Equals("null") | value == DBNull.Value) _UnidadMedida = DBNull.Value;
                  else
                  {
-                     if(value.ToString() == String.Empty)throw new Exception("La unidad de medida del tamaño de la ración no puede estar vacía.");
+                     if(value.ToString().Trim() == String.Empty)throw new Exception("La unidad de medida del tamaño de la ración no puede estar vacía.");
                      if (value.ToString().Length > Permitidos_medida) throw new Exception("La unidad de medida del tamaño de la ración no puede tener más de " + Permitidos_medida.ToString() + " carácteres");                     
                      _UnidadMedida = value.ToString().Trim();
                  }

@@ -84,6 +84,7 @@ namespace TalteTec
                         // are dropped: "0042" is stored as "42".
                         COD_GUIA = resultado.ToString();
                     }
+                    catch (S_Excepcion) { throw; }
                     catch
                     {
                         throw new S_Excepcion("E", "El código de la guía de despacho debe ser numérico");
@@ -135,6 +136,7 @@ namespace TalteTec
                          // Stored in canonical form, for example "007" becomes "7".
                          NUMERO_GUIA = resultado.ToString();
                     }
+                    catch (S_Excepcion) { throw; }
                     catch
                     {
                         throw new S_Excepcion("E", "El número de la guía de despacho debe ser numérico");
@@ -321,6 +323,7 @@ namespace TalteTec
                     NETO = resultado.ToString();
 
                 }
+                catch (S_Excepcion) { throw; }
                 catch
                 {
                     throw new S_Excepcion("E", "El neto debe ser numérico");
@@ -364,6 +367,7 @@ namespace TalteTec
                     IVA = resultado.ToString();
 
                 }
+                catch (S_Excepcion) { throw; }
                 catch
                 {
                     throw new S_Excepcion("E", "El IVA debe ser numérico");
@@ -407,6 +411,7 @@ namespace TalteTec
                     TOTAL = resultado.ToString();
 
                 }
+                catch (S_Excepcion) { throw; }
                 catch
                 {
                     throw new S_Excepcion("E", "El total debe ser numérico");
@@ -450,6 +455,7 @@ namespace TalteTec
                         OTROS_IMPUESTOS = resultado.ToString();
 
                     }
+                    catch (S_Excepcion) { throw; }
                     catch
                     {
                         throw new S_Excepcion("E", "Otros impuestos debe ser numérico");

@@ -55,7 +55,7 @@ namespace TalteTec
                     // Dots become the local separator before digits are counted and parsed. For
                     // example, with ",", "123.0" becomes "123,0": 3 integer digits and 1 decimal
                     // digit, which is rejected because no decimals are allowed.
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value == null || value == DBNull.Value ? "null" : value.ToString().Replace(".", this.separador);
                     
                     String[] cod = value.ToString().Split(this.separador.ToCharArray());
                     if (cod.GetLength(0) > 0)
@@ -128,6 +128,7 @@ namespace TalteTec
                             this.MES = mes.ToString();
                             
                         }
+                        catch (S_Excepcion) { throw; }
                         catch
                         {
                             throw new S_Excepcion("E", "El mes de la minuta debe ser numérico, entero y menor a 32000");
@@ -167,6 +168,7 @@ namespace TalteTec
                             this.ANIO = anio.ToString();
                             
                         }
+                        catch (S_Excepcion) { throw; }
                         catch
                         {
                             throw new S_Excepcion("E", "El año de la minuta debe ser numérico, entero y menor a 32000");
@@ -234,7 +236,7 @@ namespace TalteTec
                     
                     // Dots become the local separator before the digit counts. For example,
                     // "1500.75" gives 4 integer digits and 2 decimal digits, which is accepted.
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value == null || value == DBNull.Value ? "null" : value.ToString().Replace(".", this.separador);
                     
                     String[] cod = value.ToString().Split(this.separador.ToCharArray());
                     if (cod.GetLength(0) > 0)
@@ -361,6 +363,7 @@ namespace TalteTec
                             this.ALTERNATIVA = ree.ToString();
                             
                         }
+                        catch (S_Excepcion) { throw; }
                         catch
                         {
                             throw new S_Excepcion("E", "La alternativa debe ser numérica, entera y menor a 32000");
@@ -380,8 +383,11 @@ namespace TalteTec
                 }
                 set
                 {
-                    if (VIGENTE == null)
+                    if (value == null || value == DBNull.Value)
+                    {
                         this.VIGENTE = DBNull.Value;
+                        return;
+                    }
 
                     try
                     {
@@ -421,7 +427,7 @@ namespace TalteTec
                     String msjNoPesoNeg = "La cantidad no puede ser menor que cero.";
                     // The dot is replaced so that parsing under the current culture sees its own
                     // separator.
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value == null || value == DBNull.Value ? "null" : value.ToString().Replace(".", this.separador);
                     
                     String[] cant = value.ToString().Split(this.separador.ToCharArray());
                     if (cant.GetLength(0) > 0)

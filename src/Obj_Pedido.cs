@@ -49,6 +49,7 @@ namespace TalteTec
                             // zeros are dropped. For example, "007" becomes "7".
                             this.COD_PEDIDO = numero.ToString();
                         }
+                        catch (S_Excepcion) { throw; }
                         catch
                         {
 
@@ -82,7 +83,7 @@ namespace TalteTec
                     
                     // Dots become the local separator before counting. For example, "10.25" gives
                     // 2 integer digits and 2 decimal digits, which is accepted.
-                    value = value.ToString().Replace(".", this.separador);
+                    value = value == null || value == DBNull.Value ? "null" : value.ToString().Replace(".", this.separador);
                     
                     String[] cant = value.ToString().Split(this.separador.ToCharArray());
                     if (cant.GetLength(0) > 0)
@@ -201,7 +202,7 @@ namespace TalteTec
                 {
                     // Only null or empty clear the dispatch date. Any other text goes to
                     // DateTime.Parse under es-CL rules.
-                    if (value == null | value.Equals("")) 
+                    if (value == null || value.Equals("")) 
                         this.FECHA_DESPACHO = DBNull.Value;
                     else
                     {
@@ -227,8 +228,11 @@ namespace TalteTec
                 }
                 set
                 {
-                    if (VIGENTE == null)
+                    if (value == null || value == DBNull.Value)
+                    {
                         this.VIGENTE = DBNull.Value;
+                        return;
+                    }
 
                     try
                     {

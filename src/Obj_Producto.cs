@@ -123,6 +123,7 @@ namespace TalteTec
                         // are dropped: "007" is kept as "7".
                         this.COD_PRODUCTO = numero.ToString();
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
                         throw new Util.S_Excepcion("E", "El código del producto debe ser numérico");
@@ -373,6 +374,7 @@ namespace TalteTec
                         TIEMPO_COCCION = valor.ToString();
 
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
                         throw new Util.S_Excepcion("E", "El tiempo de cocción debe ser numérico y menor a 32000");
@@ -701,6 +703,7 @@ namespace TalteTec
                         COD_INSUMO = numero.ToString();
 
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
                         throw new Util.S_Excepcion("E", "El código del insumo debe ser numérico");
@@ -741,6 +744,7 @@ namespace TalteTec
                         // Stored as the canonical integer string: "00012" is kept as "12".
                         this.COD_TIPO = numero.ToString();
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
                         throw new Util.S_Excepcion("E", "El código del tipo de producto o clasificación debe ser numérico");
@@ -1285,9 +1289,7 @@ namespace TalteTec
                     try
                     {
 
-                        // Parsed as a short and then range-checked. Because the catch has no
-                        // filter, the out-of-range messages surface as the general "entre 0 y 100"
-                        // text.
+                        // Parsed as a short and then range-checked.
                         short valor = short.Parse(value.ToString());
 
                         if (valor < 0)
@@ -1299,6 +1301,7 @@ namespace TalteTec
                         PROPORCION = valor.ToString();
 
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
                         throw new Util.S_Excepcion("E", "La proporcion debe ser numérica entre 0 y 100");
@@ -1341,6 +1344,7 @@ namespace TalteTec
                         this.COD_FORMATO = numero.ToString();
 
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
                         throw new Util.S_Excepcion("E", "El código del producto formato debe ser numérico");
@@ -1573,6 +1577,7 @@ namespace TalteTec
                         this.PORCIONES = valor.ToString();
 
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
                         throw new Util.S_Excepcion("E", "Las porciones por envase deben ser numéricas y menor a 32000");
@@ -1705,6 +1710,7 @@ namespace TalteTec
                         this.COD_PRODUCTO_NOCC = numero.ToString();
 
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
                         throw new Util.S_Excepcion("E", "El código del producto debe ser numérico");

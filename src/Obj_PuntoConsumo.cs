@@ -36,8 +36,6 @@ namespace TalteTec
                         throw new Util.S_Excepcion("E", "El código del punto de consumo no puede tener más de 5 dígitos");
                     else
                     {
-                        // This catch also swallows the negative-value exception above, so "-1" is
-                        // reported as "must be numeric".
                         try
                         {
                             int cod = int.Parse(value.ToString());
@@ -46,6 +44,7 @@ namespace TalteTec
                             else
                                 COD_PUNTO = cod.ToString();
                         }
+                        catch (Util.S_Excepcion) { throw; }
                         catch
                         {
                             throw new Util.S_Excepcion("E", "El código del punto de consumo debe ser numérico");
@@ -81,9 +80,8 @@ namespace TalteTec
                 }
                 else
                 {
-                    // Only a literal empty string is rejected; whitespace passes and is trimmed to
-                    // "".
-                    if (value.Equals(""))
+                    // An empty or whitespace-only name is rejected.
+                    if (value.ToString().Trim().Equals(""))
                         throw new Util.S_Excepcion("E", "El nombre del punto de consumo no puede estar vacío.");
                        
                     // The 100-character limit is measured before trimming, so padding counts
@@ -154,10 +152,12 @@ namespace TalteTec
             }
             set
             {
-                // This null check only affects the stored value briefly; the parse below always
-                // overwrites or throws.
-                if (VIGENTE == null)
+                // Null or a database null clears the value; anything else goes to the parse below.
+                if (value == null || value == DBNull.Value)
+                {
                     VIGENTE = DBNull.Value;
+                    return;
+                }
                 
                 try
                 {

@@ -27,13 +27,12 @@ namespace TalteTec
                 try
                 {
                     short numero = short.Parse(value);
-                    // This throw lands in the catch below, so a negative month reports "must be
-                    // numeric" instead.
                     if (numero < 0)
                         throw new Util.S_Excepcion("E", "El mes no debe ser menor que cero.");
                     else
                         mes = numero.ToString();
                 }
+                catch (Util.S_Excepcion) { throw; }
                 catch
                 {
                     throw new Util.S_Excepcion("E", "El mes debe ser numérico.");
@@ -65,6 +64,7 @@ namespace TalteTec
                     else
                         anio = numero.ToString();
                 }
+                catch (Util.S_Excepcion) { throw; }
                 catch
                 {
                     throw new Util.S_Excepcion("E", "El año debe ser numérico.");
@@ -113,10 +113,9 @@ namespace TalteTec
                         else
                             _NumeroSemana = numero;
                     }
+                    catch (Util.S_Excepcion) { throw; }
                     catch
                     {
-                        // Every failure inside the try, including the negative check, ends with
-                        // this message.
                         throw new Util.S_Excepcion("E", "El número de semana debe ser numérico, entero y menor a 32000");
                     }
                 

@@ -123,7 +123,7 @@ namespace TalteTec
             {
 
                 // Treats "." as the decimal mark so either separator can be typed.
-                // Convert.ToDecimal then parses with the current culture.
+                // Convert.ToDecimal then parses it with es-CL's decimal comma, whatever the current culture.
                 value = value.Replace(".", ",");
 
                 if ( value == null | value.Equals(""))
@@ -143,9 +143,8 @@ namespace TalteTec
 
                 try
                 {
-                    // In a comma culture, "3.5" becomes "3,5", parses to 3.5, and is stored as
-                    // "3.5" with a dot.
-                    FACTOR = Convert.ToDecimal(value).ToString().Replace(",", ".");
+                    // "3.5" becomes "3,5", parses to 3.5, and is stored as "3.5" with a dot.
+                    FACTOR = Convert.ToDecimal(value, System.Globalization.CultureInfo.GetCultureInfo("es-CL")).ToString().Replace(",", ".");
                 }
                 catch (FormatException)
                 {

@@ -41,7 +41,7 @@ namespace TalteTec.Tests
             Assert.Equal("El nombre o dirección IP del servidor no debe estar vacío",
                          Assert.Throws<S_Excepcion>(() => con.Servidor = "").Message);
             con.Servidor = "localhost";
-            Assert.Equal("localhost,1433\\SQLEXPRESS", con.Servidor);
+            Assert.Equal("localhost\\SQLEXPRESS,1433", con.Servidor);
         }
 
         [Fact]
@@ -51,6 +51,42 @@ namespace TalteTec.Tests
             Assert.Equal("La contraseña no debe estar vacía", Assert.Throws<S_Excepcion>(() => cl.Contraseña = "").Message);
             Assert.Equal("La contraseña no puede tener más de 20 carácteres", Assert.Throws<S_Excepcion>(() => cl.Contraseña = new string('x', 21)).Message);
             Assert.Equal("El código del cliente debe ser numérico", Assert.Throws<S_Excepcion>(() => cl.CodCliente = "a1").Message);
+        }
+
+        [Fact]
+        public void NullYDBNull_dejanVacíosLosValoresOpcionales()
+        {
+            Obj_Minuta m = new Obj_Minuta();
+            m.CodMinuta = "5";
+            m.CodMinuta = null;
+            Assert.Equal(System.DBNull.Value, m.CodMinuta);
+            m.CodMinuta = System.DBNull.Value;
+            m.CostoGranel = null;
+            m.Cantidad = System.DBNull.Value;
+            m.Vigente = System.DBNull.Value;
+            Assert.Equal(System.DBNull.Value, m.Cantidad);
+
+            Obj_Pedido p = new Obj_Pedido();
+            p.FechaDespacho = null;
+            p.Cantidad = System.DBNull.Value;
+            p.Vigente = null;
+            Assert.Equal(System.DBNull.Value, p.Cantidad);
+        }
+
+        [Fact]
+        public void Factores_vacíosSeRechazan_yElDecimalNoDependeDeLaCultura()
+        {
+            Obj_Cliente cl = new Obj_Cliente();
+            Assert.Equal("El factor precio no puede estar vacío", Assert.Throws<S_Excepcion>(() => cl.FactorPrecio = "").Message);
+
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US", false);
+            try
+            {
+                Obj_UnidadMedida u = new Obj_UnidadMedida();
+                u.Factor = "3.5";
+                Assert.Equal("3.5", u.Factor);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = new CultureInfo("es-CL", false); }
         }
 
         [Fact]
