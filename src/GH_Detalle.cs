@@ -70,9 +70,7 @@ namespace TalteTec
                 new G_Detalle(detalleGuia, "Detalle guía de despacho", "Guía de despacho a " + detalleGuia.Rows[0]["Razón Social"].ToString(), productosGuia, "Detalle de Productos",false,null,null,false,0).Show(f);
 
             }
-            catch
-            {
-            }
+            catch { throw new S_Excepcion("E", "No se puede iniciar la ventana de detalles"); }
         }
 
         internal void detalleCliente(Form f, Obj_Cliente c)
@@ -93,7 +91,7 @@ namespace TalteTec
                               false, null, "", false,0).Show(f);
 
             }
-            catch {}
+            catch { throw new S_Excepcion("E", "No se puede iniciar la ventana de detalles"); }
         }
 
         internal void detallePedido(Form f, Obj_Pedido p)
@@ -164,7 +162,7 @@ namespace TalteTec
                               false, null, null, false,0).Show(f);
 
             }
-            catch { }
+            catch { throw new S_Excepcion("E", "No se puede iniciar la ventana de detalles"); }
         }
 
 
@@ -188,7 +186,7 @@ namespace TalteTec
                 new G_Detalle(detalleProducto, "Receta", detalleProducto.Rows[0]["Descripción"].ToString(), dgvReceta, "Receta", false, null, "", false,0).Show(f);
 
             }
-            catch { }
+            catch { throw new S_Excepcion("E", "No se puede iniciar la ventana de detalles"); }
         }
 
         protected override void Dispose(bool disposing)

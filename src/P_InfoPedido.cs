@@ -86,6 +86,7 @@ namespace TalteTec
                 ppv.ShowIcon = false;
                 ppv.MainMenuStrip = null;
                 ppv.PrintPreviewControl.Zoom = 1;
+                printDoc.DefaultPageSettings = pgSettings;
                 ppv.Document = printDoc;
                 ppv.Show(win);
             }

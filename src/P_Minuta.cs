@@ -107,10 +107,11 @@ namespace TalteTec
             try
             {
                 var r = 0;
-                var division = 0;
+                var division = 1;
                 decimal res = 0;
                 // Counts printed lines the same way PrintPage does: one per row, plus one blank
-                // separator whenever the next row falls in a different week.
+                // separator whenever the next row falls in a different week. The loop stops
+                // before the last row, which division starts at.
                 while (r < (cantidad_registros - 1))
                 {
                     var sem_actual =
@@ -235,10 +236,10 @@ namespace TalteTec
 
                 try
                 {
-                    // Empty cells are skipped. Any value that fails to parse abandons the sum, so
+                    // Empty and null cells are skipped. Any value that fails to parse abandons the sum, so
                     // the last column stays "Observación".
                     foreach (DataRow row in datos.Rows)
-                        if (!row["Precio Granel"].Equals(""))
+                        if (!row["Precio Granel"].ToString().Equals(""))
                             res += decimal.Parse(row["Precio Granel"].ToString());
                     // The price column appears only if the bulk prices add up to more than zero.
                     if (res > 0)
@@ -352,6 +353,7 @@ namespace TalteTec
                 }
                 else
                     e.HasMorePages = false;
+                stringFormat.Dispose();
             }
         }
 

@@ -1,6 +1,10 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
 using TalteTec;
 using Xunit;
 
@@ -118,6 +122,59 @@ namespace TalteTec.Tests
                     Assert.True(fecha >= anterior);
                     anterior = fecha;
                 }
+            }
+        }
+
+        [Fact]
+        public void MinutaProductos_vistaPreliminar_muestraLasLineasYLosPreciosAunqueFalteUno()
+        {
+            BaseDatos.Conectar();
+            using (G_Principal g = new G_Principal())
+            {
+                Obj_Tiempo t;
+                DataTable datos = g.buscarMinutaProductos("12", "2026", "Bolsa", out t);
+                DataTable sinPrecios = datos.Copy();
+                foreach (DataRow rw in sinPrecios.Rows)
+                    rw["Precio Granel"] = DBNull.Value;
+                datos.Rows[0]["Precio Granel"] = DBNull.Value;
+
+                // Tinta en la columna del precio, bajo los títulos: con un precio que falta, los demás se siguen mostrando.
+                Assert.True(tintaColumnaPrecio(g, t, datos) > tintaColumnaPrecio(g, t, sinPrecios));
+            }
+        }
+
+        private static int tintaColumnaPrecio(G_Principal g, Obj_Tiempo t, DataTable datos)
+        {
+            new P_Minuta().Preliminar(t, datos, g);
+            Form vista = g.OwnedForms.Last();
+            PrintDocument doc = ((PrintPreviewDialog)vista).Document;
+            using (Bitmap hoja = new Bitmap(1200, 1200))
+            {
+                doc.PrintController = new ControladorEnImagen(hoja);
+                doc.Print();
+                vista.Close();
+                int x = 62 - (int)doc.DefaultPageSettings.HardMarginX + 900, tinta = 0;
+                for (int px = x + 3; px < x + 82; px++)
+                    for (int py = 120; py < hoja.Height; py++)
+                        if (hoja.GetPixel(px, py).GetBrightness() < 0.5f)
+                            tinta++;
+                return tinta;
+            }
+        }
+
+        /// <summary>
+        /// Dibuja cada página sobre la misma imagen, en blanco al empezar.
+        /// </summary>
+        private class ControladorEnImagen : PrintController
+        {
+            private readonly Bitmap hoja;
+            public ControladorEnImagen(Bitmap hoja) { this.hoja = hoja; }
+
+            public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+            {
+                Graphics gr = Graphics.FromImage(hoja);
+                gr.Clear(Color.White);
+                return gr;
             }
         }
     }
