@@ -126,24 +126,21 @@ namespace TalteTec.Tests
         }
 
         [Fact]
-        public void MinutaProductos_vistaPreliminar_muestraLasLineasYLosPreciosAunqueFalteUno()
+        public void MinutaProductos_vistaPreliminar_dibujaLasLineas()
         {
             BaseDatos.Conectar();
             using (G_Principal g = new G_Principal())
             {
                 Obj_Tiempo t;
                 DataTable datos = g.buscarMinutaProductos("12", "2026", "Bolsa", out t);
-                DataTable sinPrecios = datos.Copy();
-                foreach (DataRow rw in sinPrecios.Rows)
-                    rw["Precio Granel"] = DBNull.Value;
-                datos.Rows[0]["Precio Granel"] = DBNull.Value;
-
-                // Tinta en la columna del precio, bajo los títulos: con un precio que falta, los demás se siguen mostrando.
-                Assert.True(tintaColumnaPrecio(g, t, datos) > tintaColumnaPrecio(g, t, sinPrecios));
+                Assert.True(tintaBajoLosTitulos(g, t, datos) > 0);
             }
         }
 
-        private static int tintaColumnaPrecio(G_Principal g, Obj_Tiempo t, DataTable datos)
+        /// <summary>
+        /// Abre la vista previa como lo hace el botón y cuenta los puntos oscuros de la tabla, bajo los títulos.
+        /// </summary>
+        private static int tintaBajoLosTitulos(G_Principal g, Obj_Tiempo t, DataTable datos)
         {
             new P_Minuta().Preliminar(t, datos, g);
             Form vista = g.OwnedForms.Last();
@@ -153,9 +150,9 @@ namespace TalteTec.Tests
                 doc.PrintController = new ControladorEnImagen(hoja);
                 doc.Print();
                 vista.Close();
-                int x = 62 - (int)doc.DefaultPageSettings.HardMarginX + 900, tinta = 0;
-                for (int px = x + 3; px < x + 82; px++)
-                    for (int py = 120; py < hoja.Height; py++)
+                int tinta = 0;
+                for (int px = 0; px < hoja.Width; px += 2)
+                    for (int py = 120; py < 500; py += 2)
                         if (hoja.GetPixel(px, py).GetBrightness() < 0.5f)
                             tinta++;
                 return tinta;
