@@ -110,8 +110,8 @@ namespace TalteTec
                 var division = 1;
                 decimal res = 0;
                 // Counts printed lines the same way PrintPage does: one per row, plus one blank
-                // separator whenever the next row falls in a different week. The loop stops
-                // before the last row, which division starts at.
+                // separator whenever the next row falls in a different week. division starts at 1
+                // for the last row, which the loop stops before.
                 while (r < (cantidad_registros - 1))
                 {
                     var sem_actual =
