@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.Linq;
 using System.Windows.Forms;
 using TalteTec;
 using Xunit;
@@ -143,7 +142,7 @@ namespace TalteTec.Tests
         private static int tintaBajoLosTitulos(G_Principal g, Obj_Tiempo t, DataTable datos)
         {
             new P_Minuta().Preliminar(t, datos, g);
-            Form vista = g.OwnedForms.Last();
+            Form vista = g.OwnedForms[g.OwnedForms.Length - 1];
             PrintDocument doc = ((PrintPreviewDialog)vista).Document;
             using (Bitmap hoja = new Bitmap(1200, 1200))
             {
